@@ -1,0 +1,10 @@
+using UnityEngine;
+using CommonComponent;
+
+public class HonorScroll : UILoopScroll
+{
+    protected override void SetItem(GameObject gobj, object data)
+    {
+        gobj.GetComponent<HonorItem>().SetData(data);
+    }
+}

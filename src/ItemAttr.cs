@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ItemAttr {
+	public uint id;
+	public int attrValue;
+}

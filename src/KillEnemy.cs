@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class KillEnemy {
+    public uint id;
+    public int num;
+}

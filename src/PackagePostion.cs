@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PackagePostion
+{
+	public int x;
+	public int y;
+}

@@ -1,0 +1,109 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+using UnityEngine.UI;
+using CommonMethod;
+
+using garravex;
+
+public class ShopListUI : MonoBehaviour
+{
+    [HideInInspector]
+    public List<SellItem> BagItemList; //发送给ItemListUI的道具列表
+    [HideInInspector]
+    private List<ItemUI> BagItemPool = new List<ItemUI>();//显示的游戏道具的列表
+
+    public GameObject Itemobj;
+    public GameObject ItemPanel;
+    private void OnDestroy()
+    {
+        BagItemPool.Clear();
+    }
+
+    //设置背包的游戏道具显示列表,公开方法
+    public void SetListData(List<SellItem> list) //需要显示的列表,默认红色背景图是六排也就是30个格子.
+    {
+        BagItemList = list;
+
+        UpdateItemGridList();
+    }
+
+    //实例化道具栏中的背景框,实例化一定数量的空道具,跟默认的红色背景图数量对应 没必要,直接红色背景池多一些
+    void InstantiateItmeBg(int num)//里面已经填充了空道具
+    {
+        int totalNum = Util.Ceiling(num, 5) + 5;
+
+        for (int i = 0; i < totalNum - num; i++)
+        {
+            SellItem info = new SellItem();
+            BagItemList.Add(info);
+        }
+    }
+   
+    //开始填充道具信息
+    private void UpdateItemGridList()
+    {
+        //先添加路径里面的道具物体,然后后面你可以算算room数量,实例化新的道具,目前使用的显示方法是根据room进行实例化
+        //背景图显示方式是,默认一个,每次下面满了总是会多一排的图,自动进行滑动
+        int num = BagItemList.Count - BagItemPool.Count;
+        if (num > 0)
+        {
+            for (int i = 0; i < num; i++)
+            {
+                //创建点击回调
+                GameObject obj = Util.AddCloneToTarget(Itemobj, ItemPanel);
+                ItemUI item = obj.GetComponent<ItemUI>();
+                BagItemPool.Add(item);
+            }
+        }
+
+        for (int i = 0; i < BagItemPool.Count; i++)
+        {
+            //取得里面的ui组件
+            if (i < BagItemList.Count)
+            {
+                BagItemPool[i].gameObject.SetActive(true);
+                SetItem(BagItemPool[i], BagItemList[i],i==0);
+            }//前面放上实际的道具物体
+            else
+            {
+                BagItemPool[i].gameObject.SetActive(false);
+            }
+        }
+    }
+    public virtual void SetItem(ItemUI item, SellItem info,bool flag)
+    {
+        if (!DicDataManager.GetInstance().dic_Item.ContainsKey(info.id))
+        {
+            if (item != null)
+            {
+                item.SetDefaultValue();
+                item.name = "item";
+            }
+        }
+        else if (item != null)
+        {
+            item.SetData(info.id);
+            item.name = info.id.ToString();
+            item.GetComponent<Toggle>().isOn = false;
+            item.GetComponent<Toggle>().isOn = flag;          
+        }
+    }
+    public virtual SellItem GetSellItemByID(uint id)
+    {
+        foreach(SellItem item in BagItemList)
+        {
+            if (item.id == id)
+                return item;
+        }
+        return null;
+    }
+}
+public class SellItem
+{
+    public uint id;
+    public MoneyType type;
+    public int price;
+    public int num = 1;
+    
+}
