@@ -1,0 +1,9 @@
+#!/usr/bin/env bash
+# Starts the game server stand-in and the host (the game); the host reads commands on standard input.
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build Game.sln -v q -nologo >/dev/null
+dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll &
+server=$!
+trap 'kill $server 2>/dev/null' EXIT
+dotnet stubs/Host/bin/Debug/net10.0/Host.dll "$@"

@@ -1,0 +1,51 @@
+// Stand-in for the Unity engine's sound, animation and effects: nothing is heard or drawn;
+// AudioSource logs what it plays and keeps its state.
+namespace UnityEngine
+{
+    public class AudioListener : Behaviour { }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip { get; set; }
+        public float volume { get; set; } = 1f;
+        public bool loop { get; set; }
+        public bool mute { get; set; }
+        public bool playOnAwake { get; set; } = true;
+        public bool isPlaying { get; private set; }
+        /// <summary>Not a Unity member: the clip this source played last, for the host's screen and the tests.</summary>
+        public string lastPlayed { get; private set; }
+
+        public void Play()
+        {
+            if (clip == null) return;
+            isPlaying = true;
+            lastPlayed = clip.name;
+            Debug.Log("[audio] " + (mute ? "muted " : "") + "play " + clip.name + " volume " + volume + (loop ? " loop" : ""));
+        }
+        public void PlayDelayed(float delay) { Play(); }
+        public void PlayOneShot(AudioClip c) { if (c != null) { lastPlayed = c.name; Debug.Log("[audio] play " + c.name); } }
+        public void Stop() { isPlaying = false; }
+        public void Pause() { isPlaying = false; }
+        public static void PlayClipAtPoint(AudioClip c, Vector3 position) { if (c != null) Debug.Log("[audio] play " + c.name); }
+    }
+
+    public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+
+    public class Animation : Behaviour
+    {
+        public WrapMode wrapMode { get; set; }
+        public bool isPlaying { get; private set; }
+        public bool Play() { isPlaying = true; return true; }
+        public void Stop() { isPlaying = false; }
+    }
+
+    public class ParticleSystem : Component
+    {
+        public bool loop { get; set; }
+        public bool isPlaying { get; private set; }
+        public void Play() { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
+    }
+
+    public class Collider : Component { public bool enabled { get; set; } = true; }
+}
