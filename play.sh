@@ -3,6 +3,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build Game.sln -v q -nologo >/dev/null
+dotnet tools/DataGen/bin/Debug/net10.0/DataGen.dll .
 dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll &
 server=$!
 trap 'kill $server 2>/dev/null' EXIT

@@ -5,7 +5,6 @@ using System;
 using System.Diagnostics;
 using Debug = UnityEngine.Debug;
 using cmd = Command.CommandData;
-using garravex = ProtoTable;
 
 public class BarMgr : ISingleton<BarMgr>
 {

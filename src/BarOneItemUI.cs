@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using garravex = ProtoTable;
 
 public class BarOneItemUI : MonoBehaviour
 {
@@ -37,7 +36,7 @@ public class BarOneItemUI : MonoBehaviour
 
         if (type == BarType.Coin)
         {
-            mBar = ProtoTable.DicDataManager.GetInstance().dic_Bar[1];
+            mBar = DicDataManager.GetInstance().dic_Bar[1];
             ButtonImage.sprite = ResourceManager.LoadSprite("button_101");
             mDurTime = 300;
             mTimes = 5 - ISingleton<BarMgr>.Instance().GetTimes(type);
@@ -72,7 +71,7 @@ public class BarOneItemUI : MonoBehaviour
         }
         else
         {
-            mBar = ProtoTable.DicDataManager.GetInstance().dic_Bar[3];
+            mBar = DicDataManager.GetInstance().dic_Bar[3];
             ButtonImage.sprite = ResourceManager.LoadSprite("button_105");
             mDurTime = 86400;
             mTimes = 10 - ISingleton<BarMgr>.Instance().GetTimes(type);

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using garravex = ProtoTable;
 
 public class BarTenItemUI : MonoBehaviour
 {
@@ -22,14 +21,14 @@ public class BarTenItemUI : MonoBehaviour
         mNum = num;
         if (type == BarType.Coin)
         {
-            mBar = ProtoTable.DicDataManager.GetInstance().dic_Bar[2];
+            mBar = DicDataManager.GetInstance().dic_Bar[2];
             ButtonImage.sprite = ResourceManager.LoadSprite("button_101");
             Dec.text = LanguageMgr.Instance.GetText("Bar_must_get_item", "黄金池");
             SetShowMoney(num);
         }
         else
         {
-            mBar = ProtoTable.DicDataManager.GetInstance().dic_Bar[4];
+            mBar = DicDataManager.GetInstance().dic_Bar[4];
             ButtonImage.sprite = ResourceManager.LoadSprite("button_105");
             Dec.text = LanguageMgr.Instance.GetText("Bar_must_get_item", "钻石池");
             SetShowMoney(num);

@@ -22,8 +22,8 @@ public class BarracksMgr : ISingleton<BarracksMgr> {
         uint curJunxian = ISingleton<JunXianMgr>.Instance().UseJunXian;
         int level = 0;
         int bloodNeed = 0;
-        level = ProtoTable.DicDataManager.GetInstance().dic_JunXian[curJunxian].Quality;
-        bloodNeed = ProtoTable.DicDataManager.GetInstance().dic_Barracks[level].BarracksHp;
+        level = DicDataManager.GetInstance().dic_JunXian[curJunxian].Quality;
+        bloodNeed = DicDataManager.GetInstance().dic_Barracks[level].BarracksHp;
         HpPercent = bloodNeed / 100f;
         GameDataConfig.Instance().WriteBarracksData(instance);
     }
@@ -34,8 +34,8 @@ public class BarracksMgr : ISingleton<BarracksMgr> {
         uint curJunxian = ISingleton<JunXianMgr>.Instance().UseJunXian;
         int level = 0;
         int bloodNeed = 0;
-        level = ProtoTable.DicDataManager.GetInstance().dic_JunXian[curJunxian].Quality;
-        bloodNeed = ProtoTable.DicDataManager.GetInstance().dic_Barracks[level].BarracksHp;
+        level = DicDataManager.GetInstance().dic_JunXian[curJunxian].Quality;
+        bloodNeed = DicDataManager.GetInstance().dic_Barracks[level].BarracksHp;
 
         HpPercent += hp;
         if (HpPercent >= (bloodNeed / 100f))

@@ -187,7 +187,7 @@ public class BattleingArmyUI : MonoBehaviour
                     mAction.IsSkillAttack = true;
                     mAction.UseSkillID = id;
                     //直接释放技能，不需要选取目标
-                    mAction.OnSelectAttackTargetFinish();
+                    mAction.OnSelectAttackTargetFinish(null);
                 }
             }
             else

@@ -203,14 +203,14 @@ public class DicDataManager
     /// <summary>
     /// UI definitions keyed by integer ID; filled by PreLoadCsvData.
     /// </summary>
-    public Dictionary<int, UIManager> dic_UIManager;
+    public Dictionary<int, garravex.UIManager> dic_UIManager;
     void LoadUIManagerData()
     {
         // Every Load method follows this pattern: ProtoTool.Load reads the named table resource,
         // and ProtoTool.BuildMap indexes its tlist rows by the field named in the first argument,
         // here ID.
         UIManagerTable table = ProtoTool.Load<UIManagerTable>("UIManager");
-        this.dic_UIManager = ProtoTool.BuildMap<int, UIManager>("ID", table.tlist);
+        this.dic_UIManager = ProtoTool.BuildMap<int, garravex.UIManager>("ID", table.tlist);
     }
 
     /// <summary>

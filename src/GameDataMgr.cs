@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using XNetwork;
+using ProtoCmd;
 using FENVILIA.Manager;
 
 public class GameDataMgr : ISingleton<GameDataMgr>

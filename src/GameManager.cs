@@ -410,10 +410,10 @@ public class GameManager : MonoBehaviour
     /// </summary>
     IEnumerator OnUpdateResource()
     {
-
+        AssetCheckData data;
         if (!bUpdate)
         {
-            AssetCheckData data = new AssetCheckData();
+            data = new AssetCheckData();
 
             data.msg = "加载资源中...";
             data.value = 0f;
@@ -455,7 +455,7 @@ public class GameManager : MonoBehaviour
         }
 
         //  对比资源文件
-        AssetCheckData data = new AssetCheckData();
+        data = new AssetCheckData();
 
         string url = Util.GetWebURL();
         string listUrl = url + "files_diff.txt" + RandomWebEnd();

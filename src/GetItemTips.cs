@@ -19,14 +19,14 @@ public class GetItemTips : MonoBehaviour
             {
                 ItemList[i].SetData(list[i].id);
                 ItemList[i].SetCount(list[i].num);
-                if (ProtoTable.DicDataManager.GetInstance().dic_Item[list[i].id].Type == 6)
+                if (DicDataManager.GetInstance().dic_Item[list[i].id].Type == 6)
                 {
                     if (ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(list[i].id - 20000) != null)
                     {
                         if (ISingleton<ItemDataMgr>.Instance().
                         GetOverLayItemListByID(list[i].id - 20000).m_qaulity == 6)
                         {
-                            var item = ProtoTable.DicDataManager.GetInstance().
+                            var item = DicDataManager.GetInstance().
                                                                  dic_Item[ISingleton<ItemDataMgr>.Instance()
                                                                              .GetSoulContainerId(list[i].id - 20000)];
 

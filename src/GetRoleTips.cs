@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ProtoTable;
+using garravex;
 
 public class GetRoleTips : MonoBehaviour
 {
@@ -24,7 +24,7 @@ public class GetRoleTips : MonoBehaviour
             Dec.SetActive(true);
             if (item.m_qaulity == 6)
             {
-                Item soulID = ProtoTable.DicDataManager.GetInstance().
+                Item soulID = DicDataManager.GetInstance().
                                               dic_Item[ISingleton<ItemDataMgr>.Instance().GetSoulContainerId(item.Id)];
                 
                 decont.text = "您的武将已满阶\n获得的碎片已转化为 "
@@ -46,7 +46,7 @@ public class GetRoleTips : MonoBehaviour
         }
 
 
-        data = ProtoTable.DicDataManager.GetInstance().dic_Item[id];
+        data = DicDataManager.GetInstance().dic_Item[id];
 
         Name.text = Util.SetTextColor(data.Name, (Quality)data.Quality);
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ProtoTable;
+using garravex;
 
 public class GetSpiritTips : MonoBehaviour
 {
@@ -15,7 +15,7 @@ public class GetSpiritTips : MonoBehaviour
 
     public void SetData(uint id)
     {
-        data = ProtoTable.DicDataManager.GetInstance().dic_Yao[id];
+        data = DicDataManager.GetInstance().dic_Yao[id];
 
         Name.text = Util.SetTextColor(data.Name, (Quality)data.Rare);
 

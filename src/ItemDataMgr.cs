@@ -393,7 +393,7 @@ public class ItemDataMgr :ISingleton<ItemDataMgr>
         WriteBagData();
     }
 
-    public void UseItem(uint id, int num)
+    public void UseItem(uint id, int num = 1)
     {
         ItemInfo info = GetOverLayItemListByID(id);
         if (info != null)
@@ -530,7 +530,7 @@ public class ItemDataMgr :ISingleton<ItemDataMgr>
     }
 
     //GM功能请求item
-    public void GMGetItem(uint id, int num, bool tips=true)
+    public void GMGetItem(uint id, int num = 1, bool tips=true)
     {
         garravex.Item info = DicDataManager.GetInstance().dic_Item[id];
         if (info.MaxNum == 0)

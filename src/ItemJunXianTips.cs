@@ -16,7 +16,7 @@ public class ItemJunXianTips : MonoBehaviour
     public void SetData(uint id)
     {
         mID = id;
-        Junxian info = DicDataManager.GetInstance().dic_JunXian[id];
+        garravex.Junxian info = DicDataManager.GetInstance().dic_JunXian[id];
         Name.text = info.Name;
         if (JunXianMgr.Instance().IsUnLock(id))
         {

@@ -82,7 +82,7 @@ public class ItemPropDevTips :ItemPropTips
             {
                 SynthToName.text = Util.SetTextColor(resultItem.Name, Util.GetQualityColor(resultItem.Quality));
                 SynthToNum.text = "+1";
-                SynthToNum.text = Util.SetTextColor(SynthToNum.text, Util.GetQualityColor((uint)Quality.Quality_Green));
+                SynthToNum.text = Util.SetTextColor(SynthToNum.text, Util.GetQualityColor((int)Quality.Quality_Green));
                 SynthToInfo = new ItemInfo(resultItem, 1);
             }
         }

@@ -45,8 +45,8 @@ public class MainCityUI : UIWndBase
     /// </summary>
     private void InitMaincityIcon()
     {
-        Dictionary<int, UIManager> uiDic = DicDataManager.GetInstance().dic_UIManager;
-        foreach (KeyValuePair<int, UIManager> kv in uiDic)
+        Dictionary<int, garravex.UIManager> uiDic = DicDataManager.GetInstance().dic_UIManager;
+        foreach (KeyValuePair<int, garravex.UIManager> kv in uiDic)
         {
             if (kv.Value.NeedShowInMainCityUI == 1)
             {
@@ -57,7 +57,7 @@ public class MainCityUI : UIWndBase
         //如果教学关闭 关闭主城竞技场按钮
         if (GameDataMgr.Instance().IsCloseGuid)
         {
-            UIManager manager = DicDataManager.GetInstance().dic_UIManager[132];
+            garravex.UIManager manager = DicDataManager.GetInstance().dic_UIManager[132];
             IconBtnList[manager.IconPosOrder].gameObject.SetActive(false);
         }
 
@@ -125,7 +125,7 @@ public class MainCityUI : UIWndBase
                 break;
             case WindowMsgID.CloseGuid:
                 //控制竞技场按钮 开关
-                UIManager manager = DicDataManager.GetInstance().dic_UIManager[132];
+                garravex.UIManager manager = DicDataManager.GetInstance().dic_UIManager[132];
                 IconBtnList[manager.IconPosOrder].gameObject.SetActive((bool)param);
                 break;
 
@@ -142,7 +142,7 @@ public class MainCityUI : UIWndBase
                 break;
                 //显示VIP礼包
             case WindowMsgID.ShowVip:
-                UIManager ui = DicDataManager.GetInstance().dic_UIManager[163];
+                garravex.UIManager ui = DicDataManager.GetInstance().dic_UIManager[163];
                 IconBtnList[ui.IconPosOrder].gameObject.SetActive(true);
                 break;
 

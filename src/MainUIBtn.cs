@@ -26,7 +26,7 @@ public class MainUIBtn: MonoBehaviour
         BtnIcon.transform.localScale =Vector3.one;
     }
 
-    public void InitData(UIManager uiData)
+    public void InitData(garravex.UIManager uiData)
     {
         this.gameObject.SetActive(true);
         mWid = (WindowID)uiData.ID;

@@ -1287,7 +1287,7 @@ public class MapListUI : MonoBehaviour
 				for (int i = 0; i < drops.Length; i++)
 				{
 					string[] dropData = drops[i].Split(AppConst.GameFenHao);
-					ISingleton<ItemDataMgr>.Instance().GMGetItem(uint.Parse(dropData[0]), int.Parse(dropData[1]), saveDabase: false);
+					ISingleton<ItemDataMgr>.Instance().GMGetItem(uint.Parse(dropData[0]), int.Parse(dropData[1]), tips: false);
 					DropItem dropItem = new DropItem
 					{
 						id = uint.Parse(dropData[0]),

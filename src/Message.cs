@@ -1,3 +1,4 @@
+namespace ProtoCmd;
 /// <summary>
 /// Pairs a command number with its raw payload bytes; the parameterless constructor and Reset both
 /// set ClientCmdNone and a null payload.

@@ -17,7 +17,7 @@ public class PreLoginNetwork :ISingleton<PreLoginNetwork>
 {
 	public void RegisterNetFunc()
 	{
-        NetworkManager.Instance.Register(new ParseCommand(OnRecvCommonError), (uint)CmdNumber.RspErrorCmd);
+        NetworkManager.Instance.Register(new ParseCommand(OnRecvCommonError), CmdNumber.RspErrorCmd);
 	}
 
     bool OnRecvLoginCallBack1(Message msg)

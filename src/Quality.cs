@@ -14,11 +14,13 @@ public enum Quality
 	/// white.
 	/// </summary>
 	Quality_White,
+	WHITE = Quality_White,
 	
 	/// <summary>
 	/// green.
 	/// </summary>
 	Quality_Green,
+	GREEN = Quality_Green,
 	
 	/// <summary>
 	/// Blue.

@@ -14,7 +14,7 @@ public class SkillItem : MonoBehaviour
     protected uint mExp;
     public Action OnClickCallBack;
 
-    public void SetData(uint id, uint level, uint exp)
+    public void SetData(uint id, uint level, uint exp = 0)
     {
         mID = id;
         mLevel = level;

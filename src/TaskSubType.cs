@@ -18,4 +18,6 @@ public enum TaskSubType
     Common_MakeEquip = 15, //（#装备ID, #数量）
     Common_RoleUpGrade = 16, //（武将ID, #等级）
     Common_UseSkill = 17, //（#神行技小地图名字, #使用次数）
+    Common_Wanted = Reward_WantedEenemy,
+    Common_Collect = Reward_Collect,
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+namespace DataDefine;
 
 public enum TipType
 {

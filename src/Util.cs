@@ -381,6 +381,10 @@ public class Util
         Debug.Log("<color=green>alder   log  > " + str + "!</color>");
     }
 
+    public static void LogBrarano(string str) => LogYang(str);
+
+    public static void LogBraranoFormat(string format, params object[] args) => LogYangFormat(format, args);
+
     public static bool CheckCanLogContent(ProtoCmd.CmdNumber cmdNumber)
     {
         if (!ClientDebug.GetDebugCfg(ClientDebugType.common))

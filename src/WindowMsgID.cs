@@ -7,6 +7,7 @@ using UnityEngine;
 public enum WindowMsgID
 {
     ShowLoadingTips,       //显示加载提示
+    UpdateBar = ShowLoadingTips,
     ShowDownLoadSpeed,     //显示下载文件大小及进度
 
     LoadFinish,
@@ -24,6 +25,7 @@ public enum WindowMsgID
 
     ArmyEnterDetail = 12,  //打开阵容下阵武将信息界面
     ArmyShowSelectUI,
+    OpenSelectSpiritTypeMsgID = ArmyShowSelectUI,
 
     ArmyUnEquipCallBack,  //下阵回调
 

@@ -2,14 +2,15 @@
 // out: a prefab is a plain description, one statement a line ('#' starts a comment):
 //   script <Type> [<Type> ...]                 components on the root (the first names the view)
 //   child <path> [<Type> ...]                  a child object with its components
-//   array <field> <count> [<Type>]             an array/list field of the root's scripts gets <count>
+//   array <field> <count> [<Type>]             an array/list field of that name (on any script) gets <count>
 //                                              blank children named <field><i> carrying <Type>
 //   inactive <path>                            the object starts hidden
 //   text <path> <text...>                      the Text at <path> starts with this text
 //   event <path> <onClick|onValueChanged> <target path> <Type> <method> [<argument>]
 //                                              a persistent listener of the control at <path>
 // Every other serialized reference field (public or [SerializeField]; GameObject, Transform or a
-// Component type) that is still empty gets a blank child named after the field carrying that type.
+// Component type) of a script on any object that is still empty gets a blank child named after the
+// field carrying that type (an explicit child of that name is used when there is one).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -100,7 +101,7 @@ namespace UnityEngine
                         break;
                 }
             }
-            Fill(root, arrays, new List<Type>());
+            foreach (Transform t in root.GetComponentsInChildren<Transform>(true)) Fill(t.gameObject, arrays, new List<Type>());
             foreach (string[] w in later)
             {
                 GameObject go = Path(root, w[1], false);
@@ -149,20 +150,20 @@ namespace UnityEngine
                         IList list = ft.IsArray ? (IList)Array.CreateInstance(element, count) : (IList)Activator.CreateInstance(ft);
                         for (int i = 0; i < count; i++)
                         {
-                            object item = Blank(go, f.Name + i, made, owners);
+                            object item = Blank(go, f.Name + i, made, owners, arrays);
                             if (ft.IsArray) list[i] = item; else list.Add(item);
                         }
                         f.SetValue(c, list);
                         continue;
                     }
-                    object blank = Blank(go, f.Name, ft, owners);
+                    object blank = Blank(go, f.Name, ft, owners, arrays);
                     if (blank != null) f.SetValue(c, blank);
                 }
                 owners.RemoveAt(owners.Count - 1);
             }
         }
 
-        static object Blank(GameObject parent, string name, Type type, List<Type> owners)
+        static object Blank(GameObject parent, string name, Type type, List<Type> owners, Dictionary<string, (int count, string type)> arrays)
         {
             if (!(type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) || type.IsAbstract) return null;
             if (type == typeof(Component) || type == typeof(Behaviour) || type == typeof(MonoBehaviour)) return null;
@@ -170,7 +171,7 @@ namespace UnityEngine
             if (type == typeof(GameObject)) return child;
             if (typeof(Transform).IsAssignableFrom(type)) return child.transform;
             Component c = Add(child, type);
-            if (owners.Count < 8) Fill(child, null, owners);
+            if (owners.Count < 8) Fill(child, arrays, owners);
             return c;
         }
     }
@@ -188,13 +189,21 @@ namespace UnityEngine
             {
                 if (from is Behaviour b) ((Behaviour)to).SetEnabledSilently(b.enabled);
                 foreach (FieldInfo f in Prefab.Fields(from.GetType()))
-                    f.SetValue(to, Value(f.GetValue(from), map));
+                    if (Serializable(f.FieldType)) f.SetValue(to, Value(f.GetValue(from), map));
             }
             Unmark(copy);
             if (parent != null) copy.transform.SetParent(parent, false);
             else Engine.Roots.Add(copy);
             if (copy.activeInHierarchy) Lifecycle.Activate(copy);
             return copy;
+        }
+
+        // Unity serializes engine objects, strings, values, arrays and lists of those, and [Serializable] classes.
+        static bool Serializable(Type t)
+        {
+            if (t.IsArray) return Serializable(t.GetElementType());
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serializable(t.GetGenericArguments()[0]);
+            return t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || (t.IsSerializable && !t.IsSubclassOf(typeof(Delegate)));
         }
 
         static void Unmark(GameObject go)

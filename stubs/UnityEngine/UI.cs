@@ -80,7 +80,7 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.EventSystems
 {
-    public class UIBehaviour : MonoBehaviour { }
+    public class UIBehaviour : MonoBehaviour { protected virtual void OnDisable() { } }
     public class BaseEventData { }
     public class PointerEventData : BaseEventData
     {
@@ -134,6 +134,11 @@ namespace UnityEngine
         public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; } = "Default";
         public int sortingLayerID { get; set; }
+    }
+    /// <summary>Headless there are no project settings, so only the built-in "Default" layer exists: every name has its value 0.</summary>
+    public struct SortingLayer
+    {
+        public static int GetLayerValueFromName(string name) { return 0; }
     }
     public class CanvasGroup : Behaviour
     {

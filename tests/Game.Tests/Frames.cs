@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -6,11 +8,55 @@ using Xunit;
 
 static class Frames
 {
-    /// <summary>A fresh scene, as a new start of the player.</summary>
-    public static void NewScene() { Engine.Reset(); }
+    static string Repo
+    {
+        get
+        {
+            string dir = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "Game.sln"))) dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+    }
+
+    /// <summary>A fresh player in an empty run folder, with the data made from data/, as the host starts it.</summary>
+    public static string NewPlayer()
+    {
+        string run = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(run);
+        Directory.SetCurrentDirectory(run);
+        Engine.DataPath = Path.Combine(run, "Assets");
+        Engine.PersistentDataPath = Path.Combine(run, "persistent");
+        CopyDir(Path.Combine(Repo, "Assets", "Resources"), Path.Combine(Engine.DataPath, "Resources"));
+        DataGen.Make(Path.Combine(Repo, "data"), Path.Combine(Engine.DataPath, "StreamingAssets"));
+        Engine.Reset();
+        return run;
+    }
+
+    static void CopyDir(string from, string to)
+    {
+        foreach (string f in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+        {
+            string target = Path.Combine(to, Path.GetRelativePath(from, f));
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.Copy(f, target);
+        }
+    }
+
+    /// <summary>The boot scene: the GameManager object, as the host creates it.</summary>
+    public static GameManager Boot()
+    {
+        return new GameObject("GameManager").AddComponent<GameManager>();
+    }
 
     public static void Run(int count)
     {
         for (int i = 0; i < count; i++) Engine.Frame();
+    }
+
+    /// <summary>Runs frames until the condition holds; fails after the given number of frames.</summary>
+    public static void Until(Func<bool> done, int limit = 3000)
+    {
+        for (int i = 0; i < limit && !done(); i++) Engine.Frame();
+        Assert.True(done(), "not reached in " + limit + " frames");
     }
 }

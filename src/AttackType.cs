@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Kind of attack an enemy makes.
+/// </summary>
+public enum AttackType
+{
+    SKILL_ATTACK,
+}

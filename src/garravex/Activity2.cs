@@ -1,0 +1,37 @@
+namespace garravex
+{
+	using System;
+	using ProtoBuf;
+	using System.ComponentModel;
+	
+	[Serializable, ProtoContract(Name=@"Activity2")]
+	public class Activity2 : IExtensible
+	{
+		
+		private uint _ID;
+		[ProtoMember(1, IsRequired = false, Name=@"ID", DataFormat = DataFormat.TwosComplement), DefaultValue((uint)0)]
+		public uint ID
+		{
+			get { return _ID; }
+			set { _ID = value; }
+		}
+		private int _Time;
+		[ProtoMember(2, IsRequired = false, Name=@"Time", DataFormat = DataFormat.TwosComplement), DefaultValue(0)]
+		public int Time
+		{
+			get { return _Time; }
+			set { _Time = value; }
+		}
+		private uint _Reward;
+		[ProtoMember(3, IsRequired = false, Name=@"Reward", DataFormat = DataFormat.TwosComplement), DefaultValue((uint)0)]
+		public uint Reward
+		{
+			get { return _Reward; }
+			set { _Reward = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

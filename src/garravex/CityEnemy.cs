@@ -1,0 +1,37 @@
+namespace garravex
+{
+	using System;
+	using ProtoBuf;
+	using System.ComponentModel;
+	
+	[Serializable, ProtoContract(Name=@"CityEnemy")]
+	public class CityEnemy : IExtensible
+	{
+		
+		private uint _ID;
+		[ProtoMember(1, IsRequired = false, Name=@"ID", DataFormat = DataFormat.TwosComplement), DefaultValue((uint)0)]
+		public uint ID
+		{
+			get { return _ID; }
+			set { _ID = value; }
+		}
+		private string _Enemy = string.Empty;
+		[ProtoMember(2, IsRequired = false, Name=@"Enemy", DataFormat = DataFormat.Default), DefaultValue("")]
+		public string Enemy
+		{
+			get { return _Enemy; }
+			set { _Enemy = value; }
+		}
+		private int _Body;
+		[ProtoMember(3, IsRequired = false, Name=@"Body", DataFormat = DataFormat.TwosComplement), DefaultValue(0)]
+		public int Body
+		{
+			get { return _Body; }
+			set { _Body = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

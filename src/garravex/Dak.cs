@@ -1,0 +1,58 @@
+namespace garravex
+{
+	using System;
+	using ProtoBuf;
+	using System.ComponentModel;
+	
+	[Serializable, ProtoContract(Name=@"Dak")]
+	public class Dak : IExtensible
+	{
+		
+		private uint _ID;
+		[ProtoMember(1, IsRequired = false, Name=@"ID", DataFormat = DataFormat.TwosComplement), DefaultValue((uint)0)]
+		public uint ID
+		{
+			get { return _ID; }
+			set { _ID = value; }
+		}
+		private string _Name = string.Empty;
+		[ProtoMember(2, IsRequired = false, Name=@"Name", DataFormat = DataFormat.Default), DefaultValue("")]
+		public string Name
+		{
+			get { return _Name; }
+			set { _Name = value; }
+		}
+		private uint _InMap;
+		[ProtoMember(3, IsRequired = false, Name=@"InMap", DataFormat = DataFormat.TwosComplement), DefaultValue((uint)0)]
+		public uint InMap
+		{
+			get { return _InMap; }
+			set { _InMap = value; }
+		}
+		private int _Use;
+		[ProtoMember(4, IsRequired = false, Name=@"Use", DataFormat = DataFormat.TwosComplement), DefaultValue(0)]
+		public int Use
+		{
+			get { return _Use; }
+			set { _Use = value; }
+		}
+		private uint _Sell;
+		[ProtoMember(5, IsRequired = false, Name=@"Sell", DataFormat = DataFormat.TwosComplement), DefaultValue((uint)0)]
+		public uint Sell
+		{
+			get { return _Sell; }
+			set { _Sell = value; }
+		}
+		private int _SellNum;
+		[ProtoMember(6, IsRequired = false, Name=@"SellNum", DataFormat = DataFormat.TwosComplement), DefaultValue(0)]
+		public int SellNum
+		{
+			get { return _SellNum; }
+			set { _SellNum = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

@@ -1,0 +1,37 @@
+namespace garravex
+{
+	using System;
+	using ProtoBuf;
+	using System.ComponentModel;
+	
+	[Serializable, ProtoContract(Name=@"PagodaEnemy")]
+	public class PagodaEnemy : IExtensible
+	{
+		
+		private uint _ID;
+		[ProtoMember(1, IsRequired = false, Name=@"ID", DataFormat = DataFormat.TwosComplement), DefaultValue((uint)0)]
+		public uint ID
+		{
+			get { return _ID; }
+			set { _ID = value; }
+		}
+		private string _Enemy = string.Empty;
+		[ProtoMember(2, IsRequired = false, Name=@"Enemy", DataFormat = DataFormat.Default), DefaultValue("")]
+		public string Enemy
+		{
+			get { return _Enemy; }
+			set { _Enemy = value; }
+		}
+		private string _Dia = string.Empty;
+		[ProtoMember(3, IsRequired = false, Name=@"Dia", DataFormat = DataFormat.Default), DefaultValue("")]
+		public string Dia
+		{
+			get { return _Dia; }
+			set { _Dia = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}
