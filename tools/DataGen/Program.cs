@@ -69,7 +69,7 @@ public static class DataGen
     static object Table(string name, string json)
     {
         Assembly game = typeof(Util).Assembly;
-        Type tableType = game.GetType("garravex." + name + "Table") ?? throw new InvalidOperationException("no table class garravex." + name + "Table");
+        Type tableType = game.GetType("garravex." + name + "Table", false, true) ?? throw new InvalidOperationException("no table class garravex." + name + "Table");
         object table = Activator.CreateInstance(tableType);
         tableType.GetProperty("tname").SetValue(table, name);
         IList rows = (IList)tableType.GetProperty("tlist").GetValue(table);
