@@ -12,18 +12,15 @@ namespace UnityEngine
         public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get; private set; }
-        /// <summary>Not a Unity member: the clip this source played last, for the host's screen and the tests.</summary>
-        public string lastPlayed { get; private set; }
 
         public void Play()
         {
             if (clip == null) return;
             isPlaying = true;
-            lastPlayed = clip.name;
             Debug.Log("[audio] " + (mute ? "muted " : "") + "play " + clip.name + " volume " + volume + (loop ? " loop" : ""));
         }
         public void PlayDelayed(float delay) { Play(); }
-        public void PlayOneShot(AudioClip c) { if (c != null) { lastPlayed = c.name; Debug.Log("[audio] play " + c.name); } }
+        public void PlayOneShot(AudioClip c) { if (c != null) Debug.Log("[audio] play " + c.name); }
         public void Stop() { isPlaying = false; }
         public void Pause() { isPlaying = false; }
         public static void PlayClipAtPoint(AudioClip c, Vector3 position) { if (c != null) Debug.Log("[audio] play " + c.name); }

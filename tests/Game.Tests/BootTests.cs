@@ -19,5 +19,10 @@ public class BootTests
         Assert.True(File.Exists(Util.DataPath + "assetbundle/data/Atlas.json"));
         Assert.False(File.Exists(Util.DataPath + "data_data.zip"));
         Assert.Contains(window.GetComponentsInChildren<Text>(), t => t.text.Length > 0);
+
+        // Tables, the new game's save and the preloaded windows, then the Start button.
+        Frames.Until(() => GameObject.Find("UIRoot/Top/AssetCheckUI/StarButton") != null);
+        Assert.NotNull(GameObject.Find("UIRoot/Windows/MainCityUI"));
+        Assert.NotEmpty(ItemDataMgr.Instance().GetItemListByID(42101));
     }
 }
