@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -28,8 +29,24 @@ static class Frames
         Engine.PersistentDataPath = Path.Combine(run, "persistent");
         CopyDir(Path.Combine(Repo, "Assets", "Resources"), Path.Combine(Engine.DataPath, "Resources"));
         DataGen.Make(Path.Combine(Repo, "data"), Path.Combine(Engine.DataPath, "StreamingAssets"));
-        Engine.Reset();
+        Restart();
         return run;
+    }
+
+    /// <summary>A new start of the player in the same folders: a fresh scene and fresh game singletons.</summary>
+    public static void Restart()
+    {
+        Engine.Reset();
+        const BindingFlags statics = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        foreach (Type t in typeof(GameManager).Assembly.GetTypes())
+        {
+            if (t.ContainsGenericParameters) continue;
+            for (Type b = t.BaseType; b != null; b = b.BaseType)
+                if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(ISingleton<>))
+                    b.GetField("instance", statics).SetValue(null, null);
+            foreach (FieldInfo f in t.GetFields(statics))
+                if (f.FieldType == t && !f.IsLiteral && !f.IsInitOnly) f.SetValue(null, null);
+        }
     }
 
     static void CopyDir(string from, string to)
