@@ -163,13 +163,12 @@ public class ActivityMgr : ISingleton<ActivityMgr>
     }
 
     /// <summary>
-    /// VIP is bought for real money (30元): it is opened only on a paid answer from the SDK's
-    /// payment. This is the single payment point: the SDK stand-in has no payment call yet, so
-    /// the purchase is answered unpaid and VIP stays closed.
+    /// VIP is bought for real money (30元): the SDK's payment is asked, and VIP is opened only
+    /// on its paid answer.
     /// </summary>
     public void SetVip()
     {
-        OnVipPayResult(false);
+        NtUniSdk.SdkU3d.SdkPay("vip", 30, OnVipPayResult);
     }
 
     void OnVipPayResult(bool paid)
@@ -182,6 +181,7 @@ public class ActivityMgr : ISingleton<ActivityMgr>
         IsVip = true;
         SaveActivityData();
         UIManager.Instance.SendMsg(WindowID.VipUI, WindowMsgID.SetVipSuccess, null);
+        UIManager.Instance.SendMsg(WindowID.MainCityUI, WindowMsgID.ShowVip, null);
     }
 
     public void GetVipReward()

@@ -74,7 +74,7 @@ public class GameManager : MonoBehaviour
         Screen.sleepTimeout = -1; // SleepTimeout.NeverSleep
 
 		Application.targetFrameRate = 30;
-        Init();
+        NtUniSdk.SdkU3d.SdkInit(); // its answer, OnInitSDKCallBack, checks for a forced update and then runs Init
     }
     #endregion
 
@@ -152,6 +152,15 @@ public class GameManager : MonoBehaviour
     public void CheckStrongUpdateAgain()
     {
         StartCoroutine(OnInitSDKCallBack());
+    }
+
+    //SDK登录回调，code 0 为登录成功
+    public void OnSdkLoginFinish(string result)
+    {
+        if ((int)LitJson.JsonMapper.ToObject(result)["code"] == 0)
+        {
+            UIManager.Instance.SendMsg(WindowID.AssetCheckUI, WindowMsgID.LoginSuccess, null);
+        }
     }
 
 

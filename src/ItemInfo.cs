@@ -19,7 +19,7 @@ public class ItemInfo
     /// <summary>
     /// 背包类型
     /// </summary>
-    public PackageType package_type = PackageType.PackageType_Equip;
+    public PackageType package_type = PackageType.PackageType_Common;
 
 
     /// <summary>

@@ -28,7 +28,7 @@ public class NetProcessor
 
     /// <summary>
     /// The ip the caller names is not dialled: the host is GAME_SERVER_HOST from the environment,
-    /// 127.0.0.1 when unset; the port is the caller's.
+    /// 127.0.0.1 when unset; the port is GAME_SERVER_PORT, the caller's when unset.
     /// </summary>
     public void ConnectPlatformServer(string ip, int port)
     {
@@ -36,6 +36,11 @@ public class NetProcessor
         if (string.IsNullOrEmpty(host))
         {
             host = "127.0.0.1";
+        }
+        string setPort = Environment.GetEnvironmentVariable("GAME_SERVER_PORT");
+        if (!string.IsNullOrEmpty(setPort))
+        {
+            port = int.Parse(setPort);
         }
         Debug.Log("connect server " + host + ":" + port);
         mIsConnected = false;

@@ -14,7 +14,7 @@ namespace DG.Tweening
     public class Tween
     {
         internal object target;
-        internal float duration, elapsed;
+        internal float duration, start = Time.time;
         internal int loops = 1, loopsDone;
         internal LoopType loopType;
         internal Ease ease = Ease.OutQuad;
@@ -34,15 +34,16 @@ namespace DG.Tweening
             }
         }
 
-        internal void Step(float dt)
+        // Runs on the engine's clock, ending on the same frame as an Invoke of the same length.
+        internal void Step(float now)
         {
-            elapsed += dt;
-            float t = duration <= 0 ? 1 : Math.Min(1f, elapsed / duration);
+            float end = start + duration;
+            float t = duration <= 0 || now >= end ? 1 : (now - start) / duration;
             bool backwards = loopType == LoopType.Yoyo && loopsDone % 2 == 1;
             apply(Evaluate(ease, backwards ? 1 - t : t));
             if (t < 1) return;
             loopsDone++;
-            if (loops < 0 || loopsDone < loops) { elapsed = 0; return; }
+            if (loops < 0 || loopsDone < loops) { start = end; return; }
             killed = true;
             onComplete?.Invoke();
         }
@@ -62,7 +63,7 @@ namespace DG.Tweening
     {
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween { t.loops = loops; t.loopType = loopType; return t; }
-        public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween { t.ignoreTimeScale = isIndependentUpdate; return t; }
+        public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween { t.ignoreTimeScale = isIndependentUpdate; t.start = isIndependentUpdate ? Time.unscaledTime : Time.time; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
     }
 
@@ -132,7 +133,7 @@ namespace DG.Tweening
         {
             foreach (Tween t in tweens.ToArray())
             {
-                if (!t.killed && (!(t.target is Component c) || c != null)) t.Step(t.ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime);
+                if (!t.killed && (!(t.target is Component c) || c != null)) t.Step(t.ignoreTimeScale ? Time.unscaledTime : Time.time);
                 if (t.killed || t.target is Component d && d == null) tweens.Remove(t);
             }
         }

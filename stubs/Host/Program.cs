@@ -90,7 +90,8 @@ static class Program
             if (!kv.Key.StartsWith("GameManager.", StringComparison.OrdinalIgnoreCase)) continue;
             FieldInfo f = type.GetField(kv.Key.Substring(12), BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase);
             if (f == null) { Console.WriteLine("host: GameManager has no field " + kv.Key); continue; }
-            f.SetValue(gm, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv.Value) : Convert.ChangeType(kv.Value, f.FieldType));
+            string value = Setting(kv.Key, kv.Value);
+            f.SetValue(gm, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType));
         }
         go.SetActive(true);
     }

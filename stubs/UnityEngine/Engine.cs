@@ -80,6 +80,7 @@ namespace UnityEngine
             destroyQueue.Clear();
             Time.Reset();
             PlayerPrefs.Reload();
+            Application.quitRequested = false;
         }
 
         internal static void QueueDestroy(Object obj, float due) { destroyQueue.Add((obj, due)); }

@@ -195,7 +195,8 @@ namespace UnityEngine
                     ?? Lifecycle.FindMethod(c.GetType(), methodName, 0);
                 if (m == null) continue;
                 received = true;
-                m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { value });
+                // As in Unity, a message method returning IEnumerator runs as a coroutine.
+                if (m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { value }) is IEnumerator routine) ((MonoBehaviour)c).StartCoroutine(routine);
             }
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");

@@ -8,6 +8,8 @@
 //   text <path> <text...>                      the Text at <path> starts with this text
 //   event <path> <onClick|onValueChanged> <target path> <Type> <method> [<argument>]
 //                                              a persistent listener of the control at <path>
+//   set <path> <Type>.<field> <value>          a field (or property) of a component at <path>: a number, an enum
+//                                              name or a string, or for a reference field the object path
 // Every other serialized reference field (public or [SerializeField]; GameObject, Transform or a
 // Component type) of a script on any object that is still empty gets a blank child named after the
 // field carrying that type (an explicit child of that name is used when there is one).
@@ -114,6 +116,16 @@ namespace UnityEngine
                         object ev = (object)control.GetType().GetField(w[2])?.GetValue(control) ?? control.GetType().GetProperty(w[2]).GetValue(control);
                         Component target = Path(root, w[3], false).GetComponent(FindType(w[4]));
                         ((UnityEventBase)ev).AddPersistentListener(target, w[5], w.Length > 6 ? w[6] : null);
+                        break;
+                    case "set":
+                        string[] tf = w[2].Split('.');
+                        FieldInfo field = FindType(tf[0]).GetField(tf[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                        PropertyInfo prop = field == null ? FindType(tf[0]).GetProperty(tf[1]) : null;
+                        Type vt = field?.FieldType ?? prop.PropertyType;
+                        object value = vt == typeof(GameObject) ? Path(root, w[3], false) : typeof(Component).IsAssignableFrom(vt) ? Path(root, w[3], false).GetComponent(vt)
+                            : vt.IsEnum ? Enum.Parse(vt, w[3]) : Convert.ChangeType(string.Join(" ", w.Skip(3)), vt);
+                        if (field != null) field.SetValue(go.GetComponent(FindType(tf[0])), value);
+                        else prop.SetValue(go.GetComponent(FindType(tf[0])), value);
                         break;
                     default: throw new InvalidOperationException("unknown prefab statement: " + w[0]);
                 }

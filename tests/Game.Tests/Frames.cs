@@ -9,7 +9,7 @@ using Xunit;
 
 static class Frames
 {
-    static string Repo
+    public static string Repo
     {
         get
         {

@@ -7,6 +7,10 @@
 //                              ui, sound), copied as they are
 // Each asset folder becomes data_<folder>.zip, and files.txt lists the zips with their md5, as
 // GameManager's first-run copy and unzip expect.
+// data/update/ is the resource update the update server (stubs/UpdateServer) offers, in the same
+// form: version_code.txt and platform.txt, tables/<Table>.json and <folder>/... files. It is written
+// to update/<CurFtpFolderName>/<platform folder>/ with the tables and files at their paths under
+// Util.DataPath and files_diff.txt listing each as path|md5|size, as Util.GetUpdateInfo reads it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,6 +30,7 @@ public static class DataGen
         string root = Path.GetFullPath(args.Length > 0 ? args[0] : ".");
         string output = Make(Path.Combine(root, "data"), Path.Combine(root, "Assets", "StreamingAssets"));
         Console.WriteLine("data: " + output);
+        Console.WriteLine("update: " + MakeUpdate(Path.Combine(root, "data", "update"), Path.Combine(root, "update")));
         return 0;
     }
 
@@ -57,6 +62,31 @@ public static class DataGen
             lines.Add("data_" + folder + ".zip|" + Md5(zip));
         }
         File.WriteAllLines(Path.Combine(output, "files.txt"), lines);
+        return output;
+    }
+
+    /// <summary>Writes the update in source into output/<ftp folder>/<platform folder>; returns that folder.</summary>
+    public static string MakeUpdate(string source, string output)
+    {
+        output = Path.Combine(output, default(GameManager.EN_FTP_FOLDER_NAME).ToString(), AppConst.prefix_pc);
+        if (Directory.Exists(output)) Directory.Delete(output, true);
+        Directory.CreateDirectory(output);
+        List<string> diff = new List<string>();
+        foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal))
+        {
+            string name = Path.GetRelativePath(source, file).Replace('\\', '/');
+            bool table = name.StartsWith("tables/");
+            string target = !name.Contains('/') ? name : table ? "assetbundle/data/" + Path.GetFileNameWithoutExtension(name).ToLowerInvariant() : "assetbundle/" + name;
+            string path = Path.Combine(output, target);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            if (table)
+                using (Stream s = File.Create(path))
+                    ProtoBuf.Serializer.NonGeneric.Serialize(s, Table(Path.GetFileNameWithoutExtension(name), File.ReadAllText(file)));
+            else
+                File.Copy(file, path);
+            if (target.Contains('/')) diff.Add(target + "|" + Md5(path) + "|" + new FileInfo(path).Length);
+        }
+        File.WriteAllLines(Path.Combine(output, "files_diff.txt"), diff);
         return output;
     }
 

@@ -180,6 +180,7 @@ namespace FENVILIA.Manager
 			// The heartbeat reports a ping timeout through OnTimeoutCallBack and a dropped line
 			// through OnBreakNetCallBack.
 			hearbeat = new NetHearbeat(OnTimeoutCallBack, OnBreakNetCallBack);
+            InvokeRepeating("CheckRechargeOrder", 60f, 60f);
         }
 
 
@@ -334,10 +335,8 @@ namespace FENVILIA.Manager
 
             CommonTip.Instance().ShowTip("账号登录成功", TipType.PopTip, 1.5f);
             mIsLoginSuccess = true;
-            if (UIManager.Instance.CurShowWnd.wndID == WindowID.UpDownUI)
-            {
-                UIManager.Instance.SendMsg(WindowID.UpDownUI, WindowMsgID.LoginSucess, null);
-            }
+            // The window on top asked for the login (UpDownUI, RechargeUI, ActivityCode).
+            UIManager.Instance.SendMsg(UIManager.Instance.CurShowWnd.wndID, WindowMsgID.LoginSucess, null);
             
             return true;
         }
@@ -604,6 +603,7 @@ namespace FENVILIA.Manager
 		}
 		void Update()
 		{
+            hearbeat.Check();
             // Runs its work on one frame in ten; at 60 frames per second that is six times a
             // second, so state changes and incoming messages can wait up to nine frames.
             if((Time.frameCount % 10)!=0)
@@ -741,13 +741,14 @@ namespace FENVILIA.Manager
 
         /// <summary>
         /// Goes straight to InGamePlay with success; the following ping's reply drives the switch
-        /// from Login into the game.
+        /// from Login into the game. A connect asked with login also sends the login request.
         /// </summary>
         void OnConnPlatServerSucc()
         {
             mIsConnectServer = true;
             SetNetState(GameNetState.InGamePlay, StateDoing.Succ);
             SendPing();
+            Login();
         }
         void OnConnPlatServerFail()
 		{

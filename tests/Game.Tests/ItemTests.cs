@@ -1,0 +1,397 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using DataDefine;
+using Xunit;
+
+public class ItemTests
+{
+    const uint CoinBag = 1105, Iron = 2101, Steel = 2102, Armor = 34205;
+
+    static ItemDataMgr Bag { get { return ISingleton<ItemDataMgr>.Instance(); } }
+    static GameDataMgr Player { get { return ISingleton<GameDataMgr>.Instance(); } }
+
+    /// <summary>A new player in the main city, as the first ping reply leaves it.</summary>
+    static void MainCity()
+    {
+        Frames.NewPlayer();
+        Frames.Boot();
+        Frames.Until(() => GameObject.Find("UIRoot/Top/AssetCheckUI/StarButton") != null);
+        UIManager.Instance.CloseWindow(WindowID.AssetCheckUI);
+        UIManager.Instance.ShowWindow(WindowID.MainCityUI, false);
+        GameStateData.SetGameState(GameState.InGame);
+        Frames.Run(2);
+    }
+
+    static GameObject Bagui(string path)
+    {
+        return GameObject.Find("UIRoot/Windows/BagUI/" + path);
+    }
+
+    static void Click(GameObject go)
+    {
+        EventSystem.Click(go);
+        Frames.Run(2);
+    }
+
+    /// <summary>Opens the bag with the main city's bag button, on the given tab, and selects the item.</summary>
+    static void OpenBag(int tab, uint id)
+    {
+        Click(GameObject.Find("UIRoot/Windows/MainCityUI").GetComponentsInChildren<MainUIBtn>().First(b => b.mWid == WindowID.BagUI).gameObject);
+        Click(Bagui("mBagBase/BagToggleList" + tab));
+        Click(Cell(id).gameObject);
+    }
+
+    static BagItemUI Cell(uint id)
+    {
+        return Bagui("mBagBase/ItemPanel").GetComponentsInChildren<BagItemUI>().First(c => c.name.EndsWith("_" + id));
+    }
+
+    static T Tip<T>() where T : Component
+    {
+        return UIManager.Instance.TipRoot.GetComponentsInChildren<T>().Last();
+    }
+
+    static int Count(uint id)
+    {
+        ItemInfo info = Bag.GetOverLayItemListByID(id);
+        return info == null ? 0 : info.num;
+    }
+
+    [Fact]
+    public void TheBagListsEachTabAndShowsTheTipOfTheSelectedItem()
+    {
+        MainCity();
+        Bag.GMGetItem(CoinBag, 3, false);
+        Bag.GMGetItem(Iron, 5, false);
+        Bag.GMGetItem(Armor, 1, false);
+
+        OpenBag(0, CoinBag);
+        Assert.True(Bagui("TipsList0").activeSelf);
+        Assert.Contains("Coin bag", Bagui("TipsList0").GetComponent<ItemPropDevTips>().ItemName.text);
+        Assert.DoesNotContain(Bagui("mBagBase/ItemPanel").GetComponentsInChildren<BagItemUI>(), c => c.name.EndsWith("_" + Iron));
+
+        Click(Bagui("mBagBase/BagToggleList1"));
+        Assert.True(Bagui("TipsList1").activeSelf);
+        Assert.Contains("Iron", Bagui("TipsList1").GetComponent<ItemMaterDevTips>().ItemName.text);
+
+        // A received item lands in the bag, not on a troop: the equipment tab lists it.
+        Click(Bagui("mBagBase/BagToggleList2"));
+        Click(Cell(Armor).gameObject);
+        Assert.Equal(Armor, Bagui("TipsList2").GetComponent<ItemEquipDevTips>().ItemID);
+        Assert.Equal(PackageType.PackageType_Common, Bag.GetItemListByID(Armor)[0].package_type);
+    }
+
+    [Fact]
+    public void UsingACoinBagAddsItsCoinsAndTakesOne()
+    {
+        MainCity();
+        Bag.GMGetItem(CoinBag, 2, false);
+        int coins = Player.Coin;
+
+        OpenBag(0, CoinBag);
+        Click(Bagui("TipsList0/UseButton"));
+
+        Assert.Equal(coins + 1000, Player.Coin);
+        Assert.Equal(1, Count(CoinBag));
+    }
+
+    [Fact]
+    public void SellingPaysTheSalePriceAndBuyingChargesThePrice()
+    {
+        MainCity();
+        Bag.GMGetItem(CoinBag, 5, false);
+        Player.Coin = 1000;
+        int coins = Player.Coin;
+
+        OpenBag(0, CoinBag);
+        Click(Bagui("TipsList0/SellButton"));
+        ItemSellTips sell = Tip<ItemSellTips>();
+        Click(sell.transform.Find("AOneButton").gameObject);
+        Assert.Equal("2", sell.SellNum.text);
+        Click(sell.transform.Find("SureButton").gameObject);
+        Assert.Equal(coins + 20, Player.Coin);
+        Assert.Equal(3, Count(CoinBag));
+
+        // A shop shows the goods' tip with its price; buy two.
+        ItemOpTips goods = (ItemOpTips)TipsManager.GetInstance().LoadItemTips(CoinBag);
+        goods.ShowBuyPanel(ShowType.Right, 100, MoneyType.MoneyType_Coin);
+        Click(goods.transform.Find("BuyPanel/BuyButton").gameObject);
+        ItemBuyTips buy = Tip<ItemBuyTips>();
+        Click(buy.transform.Find("AOneButton").gameObject);
+        Click(buy.transform.Find("SureButton").gameObject);
+        Assert.Equal(coins + 20 - 200, Player.Coin);
+        Assert.Equal(5, Count(CoinBag));
+    }
+
+    [Fact]
+    public void BuyingWithoutEnoughMoneyGivesNothing()
+    {
+        MainCity();
+        Player.Coin = 50;
+        Player.Gold = 0;
+        ItemOpTips goods = (ItemOpTips)TipsManager.GetInstance().LoadItemTips(CoinBag);
+        foreach (MoneyType money in new[] { MoneyType.MoneyType_Coin, MoneyType.MoneyType_Diamond })
+        {
+            goods.ShowBuyPanel(ShowType.Right, 100, money);
+            Click(goods.transform.Find("BuyPanel/BuyButton").gameObject);
+            Click(Tip<ItemBuyTips>().transform.Find("SureButton").gameObject);
+        }
+        Assert.Equal(50, Player.Coin);
+        Assert.Equal(0, Count(CoinBag));
+    }
+
+    [Fact]
+    public void SellingCountStaysWithinTheStack()
+    {
+        MainCity();
+        Bag.GMGetItem(CoinBag, 3, false);
+        OpenBag(0, CoinBag);
+        Click(Bagui("TipsList0/SellButton"));
+        ItemSellTips sell = Tip<ItemSellTips>();
+        Click(sell.transform.Find("ATenButton").gameObject);
+        Assert.Equal("3", sell.SellNum.text);
+        Click(sell.transform.Find("RTenButton").gameObject);
+        Assert.Equal("1", sell.SellNum.text);
+    }
+
+    [Fact]
+    public void CombiningAndSplittingMaterials()
+    {
+        MainCity();
+        Bag.GMGetItem(Iron, 4, false);
+
+        OpenBag(1, Iron);
+        Click(Bagui("TipsList1/SysthButton"));
+        Assert.Equal(1, Count(Iron));
+        Assert.Equal(1, Count(Steel));
+
+        Click(Cell(Steel).gameObject);
+        Click(Bagui("TipsList1/SplitButton"));
+        Assert.Equal(0, Count(Steel));
+        Assert.Equal(3, Count(Iron));
+    }
+
+    /// <summary>Opens the equipment picker for a troop slot, as the army window's slot does.</summary>
+    static void SelectEquip(int army, int slot)
+    {
+        UIManager.Instance.ShowWindow(WindowID.SelectEquipUI, true);
+        SelectEquip se = new SelectEquip();
+        se.pType = PackageType.PackageType_Equip;
+        se.pos_x = army;
+        se.pos_y = slot;
+        UIManager.Instance.SendMsg(WindowID.SelectEquipUI, WindowMsgID.ArmyShowSelectUI, se);
+        Frames.Run(2);
+    }
+
+    [Fact]
+    public void EquippingAndUnequippingATroopWeapon()
+    {
+        MainCity();
+        const uint Sword = 34204;
+        SelectEquip(0, 0);
+        GameObject picker = GameObject.Find("UIRoot/Windows/SelectEquipUI");
+        Click(picker.transform.Find("mBagBase/ItemPanel").GetComponentsInChildren<BagItemUI>().First(c => c.name.EndsWith("_" + Sword)).gameObject);
+        Click(picker.transform.Find("TipsList1/OpButton").gameObject);
+
+        ItemInfo sword = Bag.GetItemListByID(Sword)[0];
+        Assert.Equal(PackageType.PackageType_Equip, sword.package_type);
+        Assert.Equal(sword, Bag.GetItemByPostion(PackageType.PackageType_Equip, 0, 0));
+        Assert.Equal(Sword, ArmyDataMgr.Instance().GetArmyList()[0].GetArmyEqumentIdByPart(0));
+
+        SelectEquip(0, 0);
+        picker = GameObject.Find("UIRoot/Windows/SelectEquipUI");
+        Click(picker.transform.Find("TipsList0/UnEquipButton").gameObject);
+        Assert.Equal(PackageType.PackageType_Common, sword.package_type);
+        Assert.Equal(0u, ArmyDataMgr.Instance().GetArmyList()[0].GetArmyEqumentIdByPart(0));
+    }
+
+    [Fact]
+    public void StrengtheningEatsACopyAndStrippingGivesItBack()
+    {
+        MainCity();
+        Bag.GMGetItem(Armor, 2, false);
+        Player.Coin = 1000;
+        OpenBag(2, Armor);
+        ItemInfo armor = Bagui("TipsList2").GetComponent<ItemEquipDevTips>().itemInfo;
+
+        Click(Bagui("TipsList2/SynthesButton"));
+        Click(GameObject.Find("UIRoot/Windows/ItemEquipSplAndSynUI/SynOrSplBtn"));
+        Assert.Equal(1, armor.SynthesisLevel);
+        Assert.Single(Bag.GetItemListByID(Armor));
+        Assert.Equal(900, Player.Coin);
+
+        // At the quality's highest level a second copy is not eaten.
+        Bag.GMGetItem(Armor, 1, false);
+        Click(GameObject.Find("UIRoot/Windows/ItemEquipSplAndSynUI/SynOrSplBtn"));
+        Assert.Equal(1, armor.SynthesisLevel);
+        Assert.Equal(900, Player.Coin);
+
+        UIManager.Instance.CloseWindow(WindowID.ItemEquipSplAndSynUI);
+        Click(Bagui("TipsList2/SpliteButton"));
+        Click(GameObject.Find("UIRoot/Windows/ItemEquipSplAndSynUI/SynOrSplBtn"));
+        Assert.Equal(0, armor.SynthesisLevel);
+        Assert.Equal(3, Bag.GetItemListByID(Armor).Count);
+        Assert.Equal(800, Player.Coin);
+    }
+
+    [Fact]
+    public void SocketingAGemAddsItsAttackAndClearingGivesItBack()
+    {
+        MainCity();
+        const uint Sword = 34204, Jade = 2302;
+        Bag.GMGetItem(Jade, 2, false);
+        OpenBag(2, Sword);
+        ItemEquipDevTips tip = Bagui("TipsList2").GetComponent<ItemEquipDevTips>();
+        ItemInfo sword = tip.itemInfo;
+        Assert.Equal(Sword, sword.Id);
+        Assert.True(Bagui("TipsList2/Inlay/Inlaylist0").activeSelf);
+        Assert.False(Bagui("TipsList2/Inlay").transform.Find("Inlaylist1").gameObject.activeSelf);
+
+        Click(Bagui("TipsList2/Inlay/Inlaylist0"));
+        Click(Bagui("TipsList2/Inlay/Inlaylist0/StoneRoot").GetComponentsInChildren<InlayItemcase>().First().gameObject);
+        Assert.Equal(Jade, sword.InlayStones[0]);
+        Assert.Equal(1, Count(Jade));
+        Assert.Equal("+10", tip.InlayAttr1.text);
+
+        Click(Bagui("TipsList2/Inlay/ClearButton"));
+        Assert.Equal(0u, sword.InlayStones[0]);
+        Assert.Equal(2, Count(Jade));
+    }
+
+    [Fact]
+    public void MeltingTheSelectedQualityGivesItsMaterials()
+    {
+        MainCity();
+        const uint Sword = 34204, Charm = 34206;
+        Bag.GMGetItem(Armor, 1, false);
+        Bag.GMGetItem(Charm, 1, false);
+        UIManager.Instance.ShowWindow(WindowID.EquipUI, true);
+        Frames.Run(2);
+        Click(GameObject.Find("UIRoot/Windows/EquipUI/ToggleList1"));
+        GameObject melt = GameObject.Find("UIRoot/Windows/EquipUI/EquipCaseList1");
+        Assert.False(melt.transform.Find("ListUI/FusionButton").GetComponent<Button>().interactable);
+
+        Click(melt.transform.Find("SelectAll1").gameObject);
+        Click(melt.transform.Find("ListUI/FusionButton").gameObject);
+
+        Assert.Empty(Bag.GetItemListByID(Sword));
+        Assert.Empty(Bag.GetItemListByID(Armor));
+        Assert.NotEmpty(Bag.GetItemListByID(Charm));
+        Assert.Equal(2, Count(Iron));
+        Assert.Contains(melt.transform.Find("ListUI/ItemPanel").GetComponentsInChildren<EquipFusionItemUI>(), c => c.name.EndsWith("_" + Charm));
+    }
+
+    [Fact]
+    public void AnHpPropIsUsedOnTheTroopPickedInUsePropUI()
+    {
+        MainCity();
+        const uint Bandage = 1101;
+        Bag.GMGetItem(Bandage, 2, false);
+        ArmyProp troop = ArmyDataMgr.Instance().GetArmyList()[0];
+        troop.HpPercent = 0.25f;
+
+        OpenBag(0, Bandage);
+        Click(Bagui("TipsList0/UseButton"));
+        Assert.Null(GameObject.Find("UIRoot/Windows/BagUI"));
+        GameObject use = GameObject.Find("UIRoot/Windows/UsePropUI");
+        Assert.True(use.transform.Find("ArmyButton0").GetComponent<Button>().interactable);
+        Assert.False(use.transform.Find("ArmyButton1").GetComponent<Button>().interactable);
+
+        Click(use.transform.Find("ArmyButton0").gameObject);
+        Assert.True(troop.HpPercent > 0.25f);
+        Assert.Equal(1, Count(Bandage));
+    }
+
+    [Fact]
+    public void ANewHeroPopsUpItsCardAndADuplicateBecomesTenPieces()
+    {
+        MainCity();
+        const uint Archer = 42102;
+        Bag.GMGetItem(Archer);
+        Frames.Run(2);
+        Assert.Single(UIManager.Instance.TipRoot.GetComponentsInChildren<GetRoleTips>());
+        Assert.Single(Bag.GetItemListByID(Archer));
+
+        Bag.GMGetItem(Archer);
+        Assert.Single(Bag.GetItemListByID(Archer));
+        Assert.Equal(10, Count(Archer + 20000));
+    }
+
+    [Fact]
+    public void ForgingTakesTheFiveInputsAndGivesThePiece()
+    {
+        MainCity();
+        const uint Leather = 2103, Ruby = 2301, Jade = 2302;
+        Bag.GMGetItem(Iron, 2, false);
+        Bag.GMGetItem(Leather, 1, false);
+        Bag.GMGetItem(Steel, 1, false);
+        Bag.GMGetItem(Ruby, 1, false);
+        UIManager.Instance.ShowWindow(WindowID.EquipUI, true);
+        Frames.Run(2);
+        GameObject forge = GameObject.Find("UIRoot/Windows/EquipUI/EquipCaseList0");
+        Assert.Equal(Armor, forge.transform.Find("Tips").GetComponent<EquipMakeTips>().ItemID);
+        Click(forge.transform.Find("Tips/MakeButton").gameObject);
+        Button make = GameObject.Find("UIRoot/Windows/EquipMakeUI/MakeButton").GetComponent<Button>();
+        Assert.False(make.interactable);
+
+        Bag.GMGetItem(Jade, 1, false);
+        Click(forge.transform.Find("Tips/MakeButton").gameObject);
+        Assert.True(make.interactable);
+        Click(make.gameObject);
+
+        Assert.Single(Bag.GetItemListByID(Armor));
+        Assert.Equal(0, Count(Iron));
+        Assert.Equal(0, Count(Jade));
+        Assert.False(make.interactable);
+    }
+
+    [Fact]
+    public void AWeaponOfAnotherProfessionThanTheTroopsHeroIsRefused()
+    {
+        MainCity();
+        const uint Bow = 34208;
+        Bag.GMGetItem(Bow, 1, false);
+        SelectEquip(0, 0);
+        GameObject picker = GameObject.Find("UIRoot/Windows/SelectEquipUI");
+        Click(picker.transform.Find("mBagBase/ItemPanel").GetComponentsInChildren<BagItemUI>().First(c => c.name.EndsWith("_" + Bow)).gameObject);
+        Click(picker.transform.Find("TipsList1/OpButton").gameObject);
+
+        Assert.Equal(PackageType.PackageType_Common, Bag.GetItemListByID(Bow)[0].package_type);
+        Assert.Equal(0u, ArmyDataMgr.Instance().GetArmyList()[0].GetArmyEqumentIdByPart(0));
+        Assert.NotNull(GameObject.Find("UIRoot/Windows/SelectEquipUI"));
+    }
+
+    static void Use(uint id)
+    {
+        OpenBag(0, id);
+        Click(Bagui("TipsList0/UseButton"));
+    }
+
+    [Fact]
+    public void EachPropKindLandsInItsManager()
+    {
+        MainCity();
+        const uint Plan = 1104, SkyStone = 1902, Chest = 1107, Key = 2201;
+        foreach (uint id in new[] { Plan, SkyStone, Chest })
+            Bag.GMGetItem(id, 1, false);
+        Player.Strategy = 10;
+        int strategy = Player.Strategy, soul = Player.Soul;
+
+        Use(Plan);
+        Assert.Equal(strategy + 50, Player.Strategy);
+        Use(SkyStone);
+        Assert.Equal(soul + 100, Player.Soul);
+        Assert.Equal(0, Count(Plan) + Count(SkyStone));
+
+        // A locked chest needs its key; with it, the chest and key go and three drops pop up.
+        Use(Chest);
+        Assert.Equal(1, Count(Chest));
+        Assert.Empty(UIManager.Instance.TipRoot.GetComponentsInChildren<GetItemTips>());
+        Bag.GMGetItem(Key, 1, false);
+        Use(Chest);
+        Assert.Equal(0, Count(Chest) + Count(Key));
+        Assert.Single(UIManager.Instance.TipRoot.GetComponentsInChildren<GetItemTips>());
+    }
+}
