@@ -4,8 +4,10 @@ namespace UnityEngine
 {
     public class AudioListener : Behaviour { }
 
-    public class AudioSource : Behaviour
+    /// <summary>A MonoBehaviour here, so that a delayed start runs on the frame clock.</summary>
+    public class AudioSource : MonoBehaviour
     {
+        float startAt = -1f;
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
         public bool loop { get; set; }
@@ -15,14 +17,16 @@ namespace UnityEngine
 
         public void Play()
         {
+            startAt = -1f;
             if (clip == null) return;
             isPlaying = true;
             Debug.Log("[audio] " + (mute ? "muted " : "") + "play " + clip.name + " volume " + volume + (loop ? " loop" : ""));
         }
-        public void PlayDelayed(float delay) { Play(); }
+        public void PlayDelayed(float delay) { startAt = Time.time + delay; }
+        void Update() { if (startAt >= 0f && Time.time >= startAt) Play(); }
         public void PlayOneShot(AudioClip c) { if (c != null) Debug.Log("[audio] play " + c.name); }
-        public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
+        public void Stop() { isPlaying = false; startAt = -1f; }
+        public void Pause() { isPlaying = false; startAt = -1f; }
         public static void PlayClipAtPoint(AudioClip c, Vector3 position) { if (c != null) Debug.Log("[audio] play " + c.name); }
     }
 
