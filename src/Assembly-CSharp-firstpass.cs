@@ -34,7 +34,7 @@ public class GetThingsTips : MonoBehaviour
 			ISingleton<EnemyDataMgr>.Instance().SetEnemyListByThings(uint.Parse(things));
 			ISingleton<BattleManager>.Instance().EnterBattleUI(BattleType.Common);
 		}
-		else if (type < ThingsType.LostHp)
+		else if (type < ThingsType.LostItem)
 		{
 			((Component)this.GetPanel).gameObject.SetActive(true);
 			((Component)this.LostPanel).gameObject.SetActive(false);

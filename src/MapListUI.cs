@@ -214,8 +214,8 @@ public class MapListUI : MonoBehaviour
 		}
 		else if (fromType == MapBulidType.ShiGuangZhiMen)
 		{
-			player_x = mapMaxCol / 2;
-			player_y = mapMaxRow / 2;
+			player_x = mapMaxRow / 2;
+			player_y = mapMaxCol / 2;
 		}
 		else if (fromType == MapBulidType.ChengChi)
 		{

@@ -138,7 +138,7 @@ public class DialogTips : MonoBehaviour
     {
         if (mess == MessageBoxEvent.OK)
         {
-            garravex.Say _Say = DicDataManager.GetInstance().dic_Dialog[uint.Parse(mNpc.SayID)];
+            garravex.Say _Say = DicDataManager.GetInstance().dic_Dialog[uint.Parse(mNpc.SayID.Split(AppConst.GameFenHao)[dialogList.Count - 1])];
 
             uint _Id = _Say.Icon;
 

@@ -148,7 +148,7 @@ public class RefiningDemonMgr : ISingleton<RefiningDemonMgr>
 
             Dictionary<uint, YaoLevel> dics = DicDataManager.GetInstance().dic_YaoLevel;
             int length = dics.Count + 1;
-            uint index = 0;
+            uint index = 1;
 
             for (uint i = 2; i <= length; i++)
             {

@@ -2,6 +2,7 @@
 // boot scene holds (the GameManager object with its inspector fields from the settings), runs frames
 // at Application.targetFrameRate and takes the commands a player's touches would be:
 //   click <object path>         a tap on the object (Button, Toggle, pointer handlers)
+//   press <object path> <x> <y> a press held for one frame at that screen position
 //   type <object path> <text>   text typed into an InputField
 //   screen                      the active objects with their texts (the stand-in for rendering)
 //   quit
@@ -124,17 +125,22 @@ static class Program
             case "click" when go != null:
                 EventSystem.Click(go);
                 break;
+            case "press" when go != null && w.Length > 2:
+                string[] xy = w[2].Split(' ');
+                EventSystem.Press(go, new Vector2(float.Parse(xy[0]), float.Parse(xy[1])));
+                break;
             case "type" when go != null && go.GetComponent<InputField>() != null:
                 InputField input = go.GetComponent<InputField>();
                 input.text = w.Length > 2 ? w[2] : "";
                 input.onEndEdit.Invoke(input.text);
                 break;
             case "click":
+            case "press":
             case "type":
                 Console.WriteLine("host: no active object " + (w.Length > 1 ? w[1] : "") + (w[0] == "type" ? " with an InputField" : ""));
                 break;
             default:
-                Console.WriteLine("host: commands are click <path>, type <path> <text>, screen, quit");
+                Console.WriteLine("host: commands are click <path>, press <path> <x> <y>, type <path> <text>, screen, quit");
                 break;
         }
         return true;

@@ -111,9 +111,13 @@ namespace UnityEngine
     {
         public static int touchCount { get { return 0; } }
         public static Touch GetTouch(int index) { throw new ArgumentOutOfRangeException(nameof(index)); }
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
+        internal static Vector3 pointer;
+        internal static int pressFrame = -1;
+        /// <summary>Where the host's last press was.</summary>
+        public static Vector3 mousePosition { get { return pointer; } }
         public static bool GetMouseButton(int button) { return false; }
-        public static bool GetMouseButtonDown(int button) { return false; }
+        /// <summary>True in the frame a host press goes down in.</summary>
+        public static bool GetMouseButtonDown(int button) { return button == 0 && Time.frameCount == pressFrame; }
         public static bool GetMouseButtonUp(int button) { return false; }
         public static bool GetKeyDown(KeyCode key) { return false; }
     }

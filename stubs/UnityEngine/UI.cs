@@ -118,6 +118,22 @@ namespace UnityEngine.EventSystems
             }
             finally { pointerDown = false; }
         }
+
+        /// <summary>Not a Unity member: a press at a screen position held for one frame, as the host's press command gives it.</summary>
+        public static void Press(GameObject go, Vector2 position)
+        {
+            PointerEventData data = new PointerEventData { pointerPress = go };
+            Input.pointer = position;
+            Input.pressFrame = Time.frameCount + 1;
+            pointerDown = true;
+            try
+            {
+                foreach (IPointerDownHandler h in go.GetComponents<IPointerDownHandler>()) if (((Behaviour)h).isActiveAndEnabled) h.OnPointerDown(data);
+                Engine.Frame();
+                foreach (IPointerUpHandler h in go.GetComponents<IPointerUpHandler>()) if (((Behaviour)h).isActiveAndEnabled) h.OnPointerUp(data);
+            }
+            finally { pointerDown = false; }
+        }
     }
 }
 
