@@ -137,6 +137,7 @@ public class BuildingTests
         int coin = GameDataMgr.Instance().Coin;
         OpenFromCity(WindowID.TaskBagUI);
         Assert.Contains("已完成", BagItem(206).CommonText.text);
+        Assert.Equal("领取奖励", BagItem(206).CommonButton.GetComponentInChildren<Text>().text);
         EventSystem.Click(BagItem(206).CommonButton);
         Frames.Run(2);
         garravex.Task row = DicDataManager.GetInstance().dic_Task[206];
@@ -198,6 +199,37 @@ public class BuildingTests
         Frames.Boot();
         Frames.Until(() => GameObject.Find("UIRoot/Top/AssetCheckUI/StarButton") != null);
         Assert.Equal(row.CtionNum, TaskMgr.Instance().GetTaskList.Single(t => t.id == 201).finishNum);
+    }
+
+    static string MessageBoxText()
+    {
+        GameObject box = GameObject.Find("UIRoot/Top/Msgbox");
+        return box == null ? null : string.Join("|", box.GetComponentsInChildren<Text>().Select(t => t.text));
+    }
+
+    [Fact]
+    public void TheErrandBoardShowsItsHermitAndRenewsForFiftyDiamonds()
+    {
+        InCity();
+        PlayerMapMgr.Instance().SetMap(111);
+        GameDataMgr.Instance().Gold = 60;
+        UIManager.Instance.ShowWindow(WindowID.TaskCommonUI, true);
+        Frames.Run(2);
+        Assert.Equal(DicDataManager.GetInstance().dic_Yinju[11159].HeroName, Text("UIRoot/Windows/TaskCommonUI/Name"));
+        FuBenTaskData board = TaskMgr.Instance().GetFbTaskData(111);
+        board.lastUpdateTime -= 100;
+        int stamp = board.lastUpdateTime;
+
+        Click("UIRoot/Windows/TaskCommonUI/UpdateButton");
+        Click("UIRoot/Top/Msgbox/OkButton");
+        Assert.Equal(10, GameDataMgr.Instance().Gold);
+        Assert.True(board.lastUpdateTime > stamp);
+        Assert.Equal(5, board.taskList.Count);
+        Assert.All(board.taskList, id => Assert.Equal((int)TaskType.CommonTask, DicDataManager.GetInstance().dic_Task[id].Type));
+
+        Click("UIRoot/Windows/TaskCommonUI/UpdateButton");
+        Assert.Contains("钻石不足", MessageBoxText());
+        Assert.Equal(10, GameDataMgr.Instance().Gold);
     }
 
     [Fact]
