@@ -394,4 +394,148 @@ public class ItemTests
         Assert.Equal(0, Count(Chest) + Count(Key));
         Assert.Single(UIManager.Instance.TipRoot.GetComponentsInChildren<GetItemTips>());
     }
+    [Fact]
+    public void RestoreReviveMirrorRecipeRelicAndHeroBoxProps()
+    {
+        MainCity();
+        const uint Elixir = 1103, Herb = 1109, Mirror = 1108, Recipe = 1110, Relic = 1912, HeroBox = 1106, SkyStone = 1902;
+        foreach (uint id in new[] { Elixir, Herb, Mirror, Recipe, Relic, HeroBox })
+            Bag.GMGetItem(id, 1, false);
+        ArmyProp[] troops = ArmyDataMgr.Instance().GetArmyList().Take(5).ToArray();
+        troops[0].HpPercent = 0f;
+        troops[1].HpPercent = 0.5f;
+
+        Use(Herb);
+        Assert.Equal(0.2f, troops[0].HpPercent, 3);
+        Assert.Equal(0.7f, troops[1].HpPercent, 3);
+        Use(Elixir);
+        Assert.All(troops, t => Assert.Equal(1f, t.HpPercent, 3));
+
+        Use(Mirror);
+        Assert.Equal("10", GameObject.Find("UIRoot/Windows/MainCityUI").GetComponent<MainCityUI>().ListUI.NoTriggerStepsNum.text);
+
+        Use(Recipe);
+        Assert.Contains(1u, ISingleton<RefiningDemonMgr>.Instance().YaoFormulas);
+
+        // The relic stays and gives its stone once a calendar day.
+        Use(Relic);
+        Use(Relic);
+        Assert.Equal(1, Count(Relic));
+        Assert.Equal(1, Count(SkyStone));
+
+        // The hero box gives five pieces of one rare-3 hero.
+        Use(HeroBox);
+        ItemInfo pieces = Bag.Itemlist.Single(i => i.GetType() == 6);
+        Assert.Equal(3, DicDataManager.GetInstance().dic_Hero[pieces.Id - 20000].Rare);
+        Assert.Equal(5, pieces.num);
+        Assert.Equal(0, Count(Elixir) + Count(Herb) + Count(Mirror) + Count(Recipe) + Count(HeroBox));
+    }
+    [Fact]
+    public void TheEquipmentTabShowsFiftyAPageBestQualityFirst()
+    {
+        MainCity();
+        const uint Sword = 34204, Charm = 34206;
+        Bag.GMGetItem(Armor, 50, false);
+        Bag.GMGetItem(Charm, 1, false);
+        OpenBag(2, Charm);
+        System.Func<BagItemUI[]> cells = () => Bagui("mBagBase/ItemPanel").GetComponentsInChildren<BagItemUI>();
+
+        Assert.Equal(50, cells().Length);
+        Assert.EndsWith("_" + Charm, cells()[0].name);
+        Assert.EndsWith("_" + Sword, cells()[1].name);
+        Assert.Equal("1/2", Bagui("mBagBase/PageText").GetComponent<Text>().text);
+        Assert.False(Bagui("mBagBase").transform.Find("LastBtn").gameObject.activeSelf);
+
+        Click(Bagui("mBagBase/NextBtn"));
+        Assert.Equal(2, cells().Length);
+        Assert.All(cells(), c => Assert.EndsWith("_" + Armor, c.name));
+        Assert.Equal("2/2", Bagui("mBagBase/PageText").GetComponent<Text>().text);
+        Assert.False(Bagui("mBagBase").transform.Find("NextBtn").gameObject.activeSelf);
+
+        Click(Bagui("mBagBase/LastBtn"));
+        Assert.Equal(50, cells().Length);
+        Assert.Equal("1/2", Bagui("mBagBase/PageText").GetComponent<Text>().text);
+    }
+    /// <summary>Opens the spirit picker for a hero, as the hero tip's guardian slot does.</summary>
+    static GameObject SelectSpirit(ItemInfo hero, ItemInfo spirit)
+    {
+        UIManager.Instance.ShowWindow(WindowID.SelectSpiritUI, true);
+        UIManager.Instance.SendMsg(WindowID.SelectSpiritUI, WindowMsgID.ArmyShowSelectUI, new HostAndSpirit { HostInfo = hero, SpiritInfo = spirit });
+        Frames.Run(2);
+        return GameObject.Find("UIRoot/Windows/SelectSpiritUI");
+    }
+
+    [Fact]
+    public void EachReceivedSpiritPopsUpAndOneIsAttachedToAHero()
+    {
+        MainCity();
+        const uint Wolf = 51001, Hero = 42101;
+        Bag.GMGetItem(Wolf);
+        Bag.GMGetItem(Wolf);
+        Frames.Run(2);
+        Assert.Equal(2, Bag.GetItemListByID(Wolf).Count);
+        Assert.Equal(2, UIManager.Instance.TipRoot.GetComponentsInChildren<GetSpiritTips>().Length);
+
+        ItemInfo hero = Bag.GetItemListByID(Hero)[0];
+        GameObject picker = SelectSpirit(hero, null);
+        BagItemUI cell = picker.transform.Find("mBagBase/ItemPanel").GetComponentsInChildren<BagItemUI>().First(c => c.name.EndsWith("_" + Wolf));
+        Click(cell.gameObject);
+        Click(picker.transform.Find("TipsList1/OpButton").gameObject);
+        ItemInfo wolf = Bag.GetSpirItemInfoByHostID(Hero);
+        Assert.NotNull(wolf);
+        Assert.Equal(PackageType.PackageType_Role, wolf.package_type);
+
+        picker = SelectSpirit(hero, wolf);
+        Click(picker.transform.Find("TipsList0/UnEquipButton").gameObject);
+        Assert.Null(Bag.GetSpirItemInfoByHostID(Hero));
+        Assert.Equal(PackageType.PackageType_Common, wolf.package_type);
+    }
+    [Fact]
+    public void AHeroGoesIntoALogisticsSlotAndBack()
+    {
+        MainCity();
+        const uint Archer = 42102;
+        Bag.GMGetItem(Archer, 1, false);
+        System.Func<GameObject> pick = () =>
+        {
+            UIManager.Instance.ShowWindow(WindowID.SelectRoleUI, true);
+            SelectEquip se = new SelectEquip();
+            se.pType = PackageType.PackageType_HouQin;
+            se.pos_x = 1;
+            se.pos_y = 0;
+            UIManager.Instance.SendMsg(WindowID.SelectRoleUI, WindowMsgID.ArmyShowSelectUI, se);
+            Frames.Run(2);
+            return GameObject.Find("UIRoot/Windows/SelectRoleUI");
+        };
+
+        GameObject picker = pick();
+        Click(picker.transform.Find("mBagBase/ItemPanel").GetComponentsInChildren<BagItemUI>().First(c => c.name.EndsWith("_" + Archer)).gameObject);
+        Click(picker.transform.Find("TipsList1/OpButton").gameObject);
+        ItemInfo archer = Bag.GetItemListByID(Archer)[0];
+        Assert.Equal(PackageType.PackageType_HouQin, archer.package_type);
+        Assert.Equal(archer, Bag.GetItemByPostion(PackageType.PackageType_HouQin, 1, 0));
+        Assert.Equal(archer, HouQinDataMgr.Instance().GetHouQinList()[1].GetItemInfoByPart(0));
+
+        picker = pick();
+        Click(picker.transform.Find("TipsList0/UnEquipButton").gameObject);
+        Assert.Equal(PackageType.PackageType_Common, archer.package_type);
+        Assert.Null(HouQinDataMgr.Instance().GetHouQinList()[1].GetItemInfoByPart(0));
+    }
+    [Fact]
+    public void TheRefiningPotPicksItsItemFromTheBag()
+    {
+        MainCity();
+        Bag.GMGetItem(Iron, 2, false);
+        UIManager.Instance.ShowWindow(WindowID.RefiningDemonCabinUI, true);
+        Frames.Run(2);
+        Click(GameObject.Find("UIRoot/Windows/RefiningDemonCabinUI/ItemList1"));
+        Click(Bagui("mBagBase/BagToggleList1"));
+        Click(Cell(Iron).gameObject);
+        Assert.True(Bagui("TipsList4").activeSelf);
+        Assert.False(Bagui("mBagBase").transform.parent.Find("TipsList1").gameObject.activeSelf);
+
+        Click(Bagui("TipsList4/PutIntoButton"));
+        Assert.Null(GameObject.Find("UIRoot/Windows/BagUI"));
+        Assert.Equal(Iron, GameObject.Find("UIRoot/Windows/RefiningDemonCabinUI/ItemList1/Icon").GetComponent<ItemUI>().GetInfo().Id);
+    }
 }

@@ -373,4 +373,129 @@ public class ShopTests
         Assert.Null(GameObject.Find("UIRoot/Windows/ActivityFirstRecharge"));
         Assert.DoesNotContain(GameObject.Find("UIRoot/Windows/ActivityUI").GetComponentsInChildren<ActivityItem>(), a => a.Name.text == DicDataManager.GetInstance().dic_Activity[5].Name);
     }
+
+    // A tap on an activity's entry in the activity list opens its window.
+    static GameObject OpenActivity(uint id, WindowID window)
+    {
+        OpenFromCity(WindowID.ActivityUI);
+        ActivityItem entry = GameObject.Find("UIRoot/Windows/ActivityUI").GetComponentsInChildren<ActivityItem>().First(a => a.Name.text == DicDataManager.GetInstance().dic_Activity[id].Name);
+        EventSystem.Click(entry.gameObject);
+        Frames.Run(2);
+        GameObject shown = GameObject.Find("UIRoot/Windows/" + window);
+        Assert.NotNull(shown);
+        return shown;
+    }
+
+    [Fact]
+    public void TheOnlineRewardIsTakenAfterItsTimeAndTheNextLevelWaits()
+    {
+        InCity();
+        OpenActivity(2, WindowID.ActivityOnLine);
+        Button get = GameObject.Find("UIRoot/Windows/ActivityOnLine/GetButton").GetComponent<Button>();
+        Assert.False(get.interactable);
+
+        // Five minutes online (the window looks every ten frames).
+        Application.targetFrameRate = 1;
+        try { Frames.Run(311); } finally { Application.targetFrameRate = 0; }
+        Assert.True(get.interactable);
+        int before = Wealth();
+        Click("UIRoot/Windows/ActivityOnLine/GetButton");
+        Assert.True(Wealth() > before);
+        Assert.Equal(2u, ActivityMgr.Instance().TimeLevel);
+        Assert.False(get.interactable);
+        Assert.Contains("后领取", GameObject.Find("UIRoot/Windows/ActivityOnLine/showtiem").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void OnlyTheLoginDaysReachedAreTakenEachOnce()
+    {
+        InCity();
+        GameObject window = OpenActivity(4, WindowID.ActivityLogin);
+        LoginItem[] days = window.GetComponentsInChildren<LoginItem>();
+        LoginItem day1 = days.First(d => d.DayText.text == "累计登陆1天");
+        Assert.False(days.First(d => d.DayText.text == "累计登陆2天").GetButton.interactable);
+        int before = Wealth();
+
+        EventSystem.Click(day1.GetButton.gameObject);
+        Frames.Run(2);
+        int after = Wealth();
+        Assert.True(after > before);
+        Assert.True(ActivityMgr.Instance().LoginGetList[0]);
+        EventSystem.Click(day1.GetButton.gameObject);
+        Assert.Equal(after, Wealth());
+    }
+
+    [Fact]
+    public void TakingEveryRankRewardFinishesTheActivity()
+    {
+        InCity();
+        GameObject window = OpenActivity(3, WindowID.ActivityJunXian);
+        int before = Wealth();
+        foreach (ActivityJunxianItem rank in window.GetComponentsInChildren<ActivityJunxianItem>())
+        {
+            EventSystem.Click(rank.GetButton.gameObject);
+            Frames.Run(2);
+        }
+        Assert.True(Wealth() > before);
+        Assert.True(ActivityMgr.Instance().ActivityFinishState[2]);
+        Assert.Null(GameObject.Find("UIRoot/Windows/ActivityJunXian"));
+        Assert.DoesNotContain(GameObject.Find("UIRoot/Windows/ActivityUI").GetComponentsInChildren<ActivityItem>(), a => a.Name.text == DicDataManager.GetInstance().dic_Activity[3].Name);
+    }
+
+    [Fact]
+    public void ARechargeTierIsTakenOnceItsTotalIsPaid()
+    {
+        InCity();
+        OpenFromCity(WindowID.RechargeUI);
+        Click("UIRoot/Windows/RechargeUI/RechargeList1/RechargeButton");
+        UIManager.Instance.CloseWindow(WindowID.RechargeUI);
+        int paid = ActivityMgr.Instance().GetRecharge();
+
+        GameObject window = OpenActivity(6, WindowID.ActivityRechargeTotal);
+        foreach (ActivityRechargeItem tier in window.GetComponentsInChildren<ActivityRechargeItem>())
+        {
+            garravex.Activity6 row = DicDataManager.GetInstance().dic_Activity_RechargeTotal[uint.Parse(tier.DayText.text.Substring("累计充值礼包".Length))];
+            Assert.Equal(row.Recharge <= paid, tier.GetButton.interactable);
+        }
+        ActivityRechargeItem first = window.GetComponentsInChildren<ActivityRechargeItem>().First(t => t.GetButton.interactable);
+        int before = Wealth();
+        EventSystem.Click(first.GetButton.gameObject);
+        Frames.Run(2);
+        Assert.True(Wealth() > before);
+        Assert.False(first.GetButton.interactable);
+    }
+
+    [Fact]
+    public void DiamondsSpentCountTowardsTheSpendTiers()
+    {
+        InCity();
+        garravex.Activity7 tier1 = DicDataManager.GetInstance().dic_Activity_CostTotal[1];
+        GameDataMgr.Instance().Gold = tier1.Recharge;
+        GameDataMgr.Instance().AddMoneyByType(MoneyType.MoneyType_Diamond, -tier1.Recharge);
+        Assert.Equal(tier1.Recharge, ActivityMgr.Instance().GetCostTotal());
+
+        GameObject window = OpenActivity(7, WindowID.ActivityCost);
+        CostItem[] tiers = window.GetComponentsInChildren<CostItem>();
+        CostItem first = tiers.First(t => t.DayText.text == "累计消费礼包1");
+        Assert.False(tiers.First(t => t.DayText.text == "累计消费礼包2").GetButton.interactable);
+        int before = Wealth();
+        EventSystem.Click(first.GetButton.gameObject);
+        Frames.Run(2);
+        Assert.True(Wealth() > before);
+        Assert.True(ActivityMgr.Instance().CostGetList[0]);
+    }
+
+    [Fact]
+    public void ATavernTenDrawPaysOnceAndShowsAllTenItems()
+    {
+        InCity();
+        int price = int.Parse(DicDataManager.GetInstance().dic_Bar[2].Price.Split(AppConst.GameFenHao)[1]);
+        GameDataMgr.Instance().Coin = price;
+        OpenFromCity(WindowID.BarUI);
+        Click("UIRoot/Windows/BarUI/BarItemCoin/BarTenItem/LotteryButton");
+        Assert.True(GameDataMgr.Instance().Coin < price / 2);   // paid; a draw may give back a little coin
+        GetItemTips got = UnityEngine.Object.FindObjectOfType<GetItemTips>();
+        Assert.NotNull(got);
+        Assert.Equal(10, got.ItemList.Count(i => i.gameObject.activeSelf));
+    }
 }
