@@ -98,6 +98,77 @@ public class DungeonTests : System.IDisposable
         Click("BattleUI/Victory/CloseButton");
     }
 
+    const string Map = "UIRoot/Windows/MainCityUI/ListUI";
+
+    static MapListUI ListUI { get { return GameObject.Find(Map).GetComponent<MapListUI>(); } }
+
+    // A press on the map's mask at a screen position, as the host's press command gives it.
+    static void Press(float x, float y)
+    {
+        EventSystem.Press(GameObject.Find(Map + "/Mask"), new Vector2(x, y));
+        Frames.Run(5);
+    }
+
+    static void Loaded(int map)
+    {
+        PlayerMapMgr player = ISingleton<PlayerMapMgr>.Instance();
+        Frames.Until(() => GameObject.Find(Map + "/CheckMapUI") == null && player.MapState * 100 + player.MapCounty * 10 + player.MapLevel == map, 50);
+        Frames.Run(10);
+    }
+
+    [Fact]
+    public void TheCaveOfTheCountyMapIsEnteredAndItsWayBackLeadsToTheCountyMap()
+    {
+        ToMainCity();
+        Loaded(113);
+        // From the first map's gate to the county map (1_1_1), then right and up onto the cave.
+        Press(640, 700);
+        Press(1260, 360);
+        Loaded(111);
+        Press(1260, 360);
+        Press(640, 700);
+        Assert.True(Shown("CaveUI"));
+        Click("CaveUI/EnterButton");
+        Loaded(114);
+        // Come from the village, the player stands on the cave's way back (1_1_4, row 1, column 3).
+        Assert.Equal(51u, ListUI.GetMapID(ListUI.GetCurPos()));
+        Press(640, 20);
+        Assert.Equal(0u, ListUI.GetMapID(ListUI.GetCurPos()));
+        Press(640, 700);
+        Loaded(111);
+        Assert.Equal(62u, ListUI.GetMapID(ListUI.GetCurPos()));
+    }
+
+    [Fact]
+    public void TheTowersStairsClimbAFloorAndLoadTheTowerAfresh()
+    {
+        ToMainCity();
+        Loaded(113);
+        Press(640, 700);
+        Press(1260, 360);
+        Loaded(111);
+        // Past the cave and the fortress, onto the tower (1_1_1, row 1, column 5).
+        Press(1260, 360);
+        Press(640, 700);
+        Click("CaveUI/CloseButton");
+        Press(1260, 360);
+        Click("FortressUI/CloseButton");
+        Press(1260, 360);
+        Click("HeroTowerUI/EnterButton");
+        Loaded(116);
+        // From the way back (1_1_6, row 1, column 3) around the guard to the stairs (row 3, column 5).
+        Assert.Equal(51u, ListUI.GetMapID(ListUI.GetCurPos()));
+        Press(640, 20);
+        Press(1260, 360);
+        Press(1260, 360);
+        Press(640, 20);
+        Frames.Until(() => Dungeon(Tower).Floor == 2, 50);
+        Loaded(116);
+        Assert.Equal(46u, ListUI.GetMapID(ListUI.GetCurPos()));
+        Assert.Equal(1, ListUI.player_x);
+        Assert.Equal(1, ListUI.player_y);
+    }
+
     [Fact]
     public void TheFortressIsResetForDiamondsAndEnteredAndTheTowerIsResetWithAKey()
     {
