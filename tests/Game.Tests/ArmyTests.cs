@@ -122,8 +122,7 @@ public class ArmyTests
     {
         ToMainCity();
         ItemDataMgr.Instance().GMGetItem(2101, 3, false);
-        UIManager.Instance.ShowWindow(WindowID.RiseStarUI, true);
-        Frames.Run(2);
+        Open(WindowID.RiseStarUI);
         Click("RiseStarUI/ItemList1/PosItem2");
         Assert.Equal("法宝栏", Text("UIRoot/Windows/RiseStarUI/StartTips/TypeName"));
         UnityEngine.Random.InitState(1);
@@ -162,7 +161,7 @@ public class ArmyTests
         int hp = (int)ArmyDataMgr.Instance().GetArmyList()[0].GetHP();
         Open(WindowID.OfficialUI);
         Click("OfficialUI/DetailButton");
-        Click("OfficialUI/Detail/LevelList1/ItemList0");
+        Click("OfficialUI/Detail/LevelList9/ItemList0");
         ItemJunXianTips tips = Object.FindObjectOfType<ItemJunXianTips>();
         Assert.Equal("Captain", tips.Name.text);
         EventSystem.Click(tips.UseJunXian.gameObject);
@@ -352,8 +351,7 @@ public class ArmyTests
     {
         ToMainCity();
         ArmyDataMgr.Instance().SetArmyPosStar(0, 0, 12);
-        UIManager.Instance.ShowWindow(WindowID.RiseStarUI, true);
-        Frames.Run(2);
+        Open(WindowID.RiseStarUI);
         Click("RiseStarUI/StartTips/RiseButton");
         Assert.Equal(12, ArmyDataMgr.Instance().GetArmyPosStar(0, 0));
 

@@ -108,8 +108,13 @@ public class BattleTests
     public void TheMonsterCardShowsItsDropsKillsAndCatchability()
     {
         ToMainCity();
-        TipsManager.GetInstance().LoadItemTips(Rabbit);
-        Frames.Run(1);
+        // Meeting the rabbits puts them in the codex; their entry there opens the card.
+        ISingleton<EnemyDataMgr>.Instance().SetEnemyListByID(WeakRoad);
+        MainUIBtn codex = GameObject.Find("UIRoot/Windows/MainCityUI").GetComponentsInChildren<MainUIBtn>().First(b => b.mWid == WindowID.IllustratedUI);
+        Click(codex.gameObject);
+        Click(GameObject.Find("UIRoot/Windows/IllustratedUI/ItemtypeTags1"));
+        Click(GameObject.Find("UIRoot/Windows/IllustratedUI/Scroll/ItemPanel").GetComponentsInChildren<IllustratedShowTypeToggle>().First(t => t.TitleText.text == DicDataManager.GetInstance().dic_Enemy[Rabbit].ShowTypeName).gameObject);
+        Click(GameObject.Find("UIRoot/Windows/IllustratedUI/ItemTip/ScollView/ITypeScroll/" + Rabbit));
         ItemEnemyTips card = Object.FindObjectOfType<ItemEnemyTips>();
         Enemy rabbit = DicDataManager.GetInstance().dic_Enemy[Rabbit];
         Assert.Equal("可以被捉", card.ZhuoYaoText.text);

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
@@ -400,5 +401,70 @@ public class MapTests
         Press(Down);
         Loaded(112);
         Assert.Equal(46u, ListUI.GetMapID(ListUI.GetCurPos()));
+    }
+
+    [Fact]
+    public void AFieldBossIsFoughtWithItsMenAndSendsALosingLastArmyBack()
+    {
+        ToMap();
+        Press(Up);
+        Press(Right);
+        Loaded(111);
+        Press(Down);
+        Press(Right);
+        Press(Down);
+        EventSystem.Click(GameObject.Find(Battle + "/AutoButton"));
+        Frames.Until(() => ISingleton<BattleManager>.Instance().IsOver);
+        // The bosses are spread at random; seeded, one lands up and right of the player.
+        Random.InitState(7);
+        EventSystem.Click(GameObject.Find(Battle + "/Victory/CloseButton"));
+        Frames.Run(2);
+        Assert.Equal(159u, ListUI.GetMapID(2 * 6 + 4));
+
+        Press(Right);
+        Press(Up);
+        Assert.True(Shown(Battle));
+        // A field boss of the county's foes in the middle, four more around it.
+        Assert.InRange(ISingleton<EnemyDataMgr>.Instance().GetEnemyByPostion(2).GetID(), 51001u, 51012u);
+        Assert.NotNull(ISingleton<EnemyDataMgr>.Instance().GetEnemyByPostion(4));
+        EventSystem.Click(GameObject.Find(Battle + "/AutoButton"));
+        Frames.Until(() => ISingleton<BattleManager>.Instance().IsOver);
+        EventSystem.Click(GameObject.Find(Battle + "/FailPanel/CloseButton"));
+        // The one army is wiped out: back to the first map (no city settled), and no kill is counted.
+        Loaded(113);
+        Assert.Equal(0, ISingleton<FuBenMgr>.Instance().GetFuBenDataByID(111).KillFeildBoss);
+    }
+
+    [Fact]
+    public void TasksTakenInTheCityPutTheirHerbsAndLostManOnTheMap()
+    {
+        ToMap();
+        ISingleton<FuBenMgr>.Instance().UnLockFuben(112);
+        OpenTransfer();
+        EventSystem.Click(GameObject.Find("UIRoot/Windows/TransferUI/TransferButton"));
+        Loaded(112);
+        TaskMgr.Instance().GetFbTaskData(112).taskList[0] = 301;
+        TaskMgr.Instance().GetFbTaskData(112).taskList[1] = 205;
+        UIManager.Instance.ShowWindow(WindowID.TaskRewardUI, true);
+        Frames.Run(2);
+        // Seeded: a herb right of the player (row 3, column 1), the lost man up and right of that herb.
+        Random.InitState(7);
+        EventSystem.Click(GameObject.Find("UIRoot/Windows/TaskRewardUI/TaskList0/CommonButton"));
+        EventSystem.Click(GameObject.Find("UIRoot/Windows/TaskRewardUI/TaskList1/CommonButton"));
+        UIManager.Instance.CloseWindow(WindowID.TaskRewardUI);
+        Frames.Run(2);
+        Assert.Equal(2, Enumerable.Range(0, 24).Count(i => ListUI.GetMapID(i) == 168));
+        Assert.Equal(167u, ListUI.GetMapID(2 * 6 + 3));
+        TaskData herbs = TaskMgr.Instance().GetTaskList.Single(t => t.id == 301);
+        TaskData lost = TaskMgr.Instance().GetTaskList.Single(t => t.id == 205);
+
+        Press(Right);
+        Assert.Equal(2, ListUI.player_y);
+        Assert.Equal(0u, ListUI.GetMapID(ListUI.GetCurPos()));
+        Assert.Equal(1, herbs.finishNum);
+        Press(Up);
+        Press(Right);
+        Assert.Equal(2, ListUI.player_y);
+        Assert.Equal(1, lost.finishNum);
     }
 }

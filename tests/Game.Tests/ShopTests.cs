@@ -430,6 +430,15 @@ public class ShopTests
     {
         InCity();
         GameObject window = OpenActivity(3, WindowID.ActivityJunXian);
+        ActivityJunxianItem general = window.GetComponentsInChildren<ActivityJunxianItem>().First(r => r.DayText.text == "General");
+        Assert.False(general.GetButton.interactable);
+        Assert.Contains("军衔未达到", general.GetState.text);
+
+        // Reaching the General rank opens its row.
+        JunXianMgr.Instance().AddBody(DicDataManager.GetInstance().dic_JunXian[2].NeedBody);
+        ItemDataMgr.Instance().GMGetItem(42102, 1, false);
+        UIManager.Instance.CloseWindow(WindowID.ActivityJunXian);
+        window = OpenActivity(3, WindowID.ActivityJunXian);
         int before = Wealth();
         foreach (ActivityJunxianItem rank in window.GetComponentsInChildren<ActivityJunxianItem>())
         {
