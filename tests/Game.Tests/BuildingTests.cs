@@ -543,5 +543,9 @@ public class BuildingTests
         Assert.DoesNotContain(ItemDataMgr.Instance().Itemlist, i => i.Id == formula.SuccessID);
         Assert.Empty(RefiningDemonMgr.Instance().YaoFormulas);
         Assert.False(GameObject.Find("UIRoot/Windows/RefiningDemonCabinUI/DoBtn").GetComponent<Button>().interactable);
+
+        // Fed far past the last row: no crash, the level stops at the table's top level.
+        RefiningDemonMgr.Instance().SetYaoExp(fed, 100000);
+        Assert.Equal(DicDataManager.GetInstance().dic_YaoLevel.Keys.Max(), fed.level);
     }
 }

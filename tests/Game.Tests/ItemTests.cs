@@ -538,4 +538,38 @@ public class ItemTests
         Assert.Null(GameObject.Find("UIRoot/Windows/BagUI"));
         Assert.Equal(Iron, GameObject.Find("UIRoot/Windows/RefiningDemonCabinUI/ItemList1/Icon").GetComponent<ItemUI>().GetInfo().Id);
     }
+
+    [Fact]
+    public void TheInfoCardCodexFormulaAndRewardTipsShowTheirText()
+    {
+        MainCity();
+        UIManager.Instance.ShowWindow(WindowID.ArmyUI, true);
+        Frames.Run(2);
+        Click(GameObject.Find("UIRoot/Windows/ArmyUI/PostionAdditionButton"));
+        Assert.Equal("Each position adds a bonus.", Tip<ItemShowInfoTips>().Content.text);
+        Click(Tip<ItemShowInfoTips>().gameObject);
+        Assert.Empty(UIManager.Instance.TipRoot.GetComponentsInChildren<ItemShowInfoTips>());
+
+        Click(GameObject.Find("UIRoot/Windows/ArmyUI/ArmyList0"));
+        Click(GameObject.Find("UIRoot/Windows/ArmyUI/DetailUI/PostionItemList4"));
+        Click(GameObject.Find("UIRoot/Windows/ArmyUI/DetailUI/ItemRoleDevTips/Card"));
+        uint hero = ArmyDataMgr.Instance().GetArmyList()[0].GetItemInfoByPart(4).Id;
+        Assert.Equal(DicDataManager.GetInstance().dic_Item[hero].Des, Tip<ItemShowIllustraTips>().Dec.text);
+
+        // The codex's formula tab: a show type opens the entry tip, a learnt entry opens the formula tip.
+        ISingleton<RefiningDemonMgr>.Instance().YaoFormulas.Add(1);
+        UIManager.Instance.ShowWindow(WindowID.IllustratedUI, true);
+        Frames.Run(2);
+        Click(GameObject.Find("UIRoot/Windows/IllustratedUI/ItemtypeTags3"));
+        Click(GameObject.Find("UIRoot/Windows/IllustratedUI/Scroll/ItemPanel").GetComponentInChildren<IllustratedShowTypeToggle>().gameObject);
+        ItemTuJianDevTip codex = GameObject.Find("UIRoot/Windows/IllustratedUI/ItemTip").GetComponent<ItemTuJianDevTip>();
+        Assert.StartsWith("总计 ", codex.NumText.text);
+        Click(codex.GetComponentsInChildren<ItemUI>().First(i => i.name == "51003").gameObject);
+        Assert.Equal(51003u, Tip<ItemFormulaDevTips>().Formulas[0].GetInfo().Id);
+
+        UIManager.Instance.ShowWindow(WindowID.ExpeditionUI, true);
+        Frames.Run(2);
+        Click(GameObject.Find("UIRoot/Windows/ExpeditionUI/LevelAwardButton"));
+        Assert.Equal("关卡奖励", GameObject.Find("UIRoot/Windows/ShowGoodsUI").GetComponent<ShowGoodsUI>().Title.text);
+    }
 }
