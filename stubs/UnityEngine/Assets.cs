@@ -36,9 +36,7 @@ namespace UnityEngine
     {
         readonly System.Collections.Generic.Dictionary<string, Texture> textures = new System.Collections.Generic.Dictionary<string, Texture>();
         public void SetTexture(string name, Texture value) { textures[name] = value; }
-        public Texture GetTexture(string name) { return textures.TryGetValue(name, out Texture t) ? t : null; }
     }
-    public class Shader : Object { }
     public enum AudioDataLoadState { Unloaded, Loading, Loaded, Failed }
     public class AudioClip : Object { public float length { get { return 1f; } } public AudioDataLoadState loadState { get { return AudioDataLoadState.Loaded; } } }
 
@@ -61,7 +59,6 @@ namespace UnityEngine
             if (!Directory.Exists(path)) return null;
             return new AssetBundle { folder = path, name = Path.GetFileName(path) };
         }
-        public static AssetBundle LoadFromMemory(byte[] binary) { return null; }
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
         public Object LoadAsset(string name, Type type) { return AssetFiles.Load(folder, name, type); }

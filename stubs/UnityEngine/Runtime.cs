@@ -13,7 +13,6 @@ namespace UnityEngine
         public static void LogFormat(string format, params object[] args) { Console.WriteLine(format, args); }
         public static void LogWarning(object message) { Console.WriteLine("WARNING: " + message); }
         public static void LogError(object message) { Console.Error.WriteLine("ERROR: " + message); }
-        public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
         public static void LogException(Exception e) { Console.Error.WriteLine("EXCEPTION: " + e); }
     }
 
@@ -25,10 +24,8 @@ namespace UnityEngine
         public static string dataPath { get { return Engine.DataPath; } }
         public static string streamingAssetsPath { get { return Engine.DataPath + "/StreamingAssets"; } }
         public static string persistentDataPath { get { Directory.CreateDirectory(Engine.PersistentDataPath); return Engine.PersistentDataPath; } }
-        public static string temporaryCachePath { get { return persistentDataPath + "/cache"; } }
         public static RuntimePlatform platform { get { return Engine.Platform; } }
         public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
-        public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor; } }
         public static string bundleIdentifier { get { return "com.game.headless"; } }
         public static string version { get { return "1.0"; } }
         public static int targetFrameRate { get; set; } = 30;
@@ -85,14 +82,9 @@ namespace UnityEngine
         public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
         public static void DeleteAll() { Values.Clear(); Save(); }
         public static void SetInt(string key, int value) { Set(key, value.ToString()); }
-        public static void SetFloat(string key, float value) { Set(key, value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { return Values.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            return Values.TryGetValue(key, out string v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
-        }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { return Values.TryGetValue(key, out string v) ? v : defaultValue; }
     }
@@ -115,13 +107,10 @@ namespace UnityEngine
         internal static int pressFrame = -1;
         /// <summary>Where the host's last press was.</summary>
         public static Vector3 mousePosition { get { return pointer; } }
-        public static bool GetMouseButton(int button) { return false; }
         /// <summary>True in the frame a host press goes down in.</summary>
         public static bool GetMouseButtonDown(int button) { return button == 0 && Time.frameCount == pressFrame; }
         public static bool GetMouseButtonUp(int button) { return false; }
-        public static bool GetKeyDown(KeyCode key) { return false; }
     }
-    public enum KeyCode { None = 0, Escape = 27 }
 
     public static class Screen
     {

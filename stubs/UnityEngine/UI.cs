@@ -46,7 +46,6 @@ namespace UnityEngine.Events
                 catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
             }
         }
-        public int GetPersistentEventCount() { return persistent.Count; }
     }
 
     [Serializable]
@@ -156,12 +155,6 @@ namespace UnityEngine
     {
         public static int GetLayerValueFromName(string name) { return 0; }
     }
-    public class CanvasGroup : Behaviour
-    {
-        public float alpha { get; set; } = 1f;
-        public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
-    }
 }
 
 namespace UnityEngine.UI
@@ -175,7 +168,6 @@ namespace UnityEngine.UI
         public bool raycastTarget { get; set; } = true;
         public RectTransform rectTransform { get { return (RectTransform)transform; } }
         public virtual void SetNativeSize() { }
-        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { m_Color.a = alpha; }
     }
     public class MaskableGraphic : Graphic { }
 

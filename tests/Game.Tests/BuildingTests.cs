@@ -8,22 +8,6 @@ using Xunit;
 
 public class BuildingTests
 {
-    // Boot to the Start button, then what the first ping reply of the server does.
-    static void InCity()
-    {
-        Frames.NewPlayer();
-        Frames.Boot();
-        Frames.Until(() => GameObject.Find("UIRoot/Top/AssetCheckUI/StarButton") != null);
-        UIManager.Instance.CloseWindow(WindowID.AssetCheckUI);
-        UIManager.Instance.ShowWindow(WindowID.MainCityUI, false);
-        GameStateData.SetGameState(GameState.InGame);
-        AppConst.ServerTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-        AppConst.LoginPhoneRuntime = NtUniSdk.SdkU3d.SdkGetPhoneRunTime();
-        ActivityMgr.Instance().LoginCheck();
-        GameDataMgr.Instance().UpdateStartGameTime();
-        Frames.Run(2);
-    }
-
     static void Click(string path)
     {
         GameObject go = GameObject.Find(path);
@@ -61,7 +45,7 @@ public class BuildingTests
     [Fact]
     public void AHealSpendsTheReserve()
     {
-        InCity();
+        Frames.MainCity();
         ArmyProp troop = ArmyDataMgr.Instance().GetArmyList()[0];
         troop.HpPercent = 0.4f;
         OpenFromCity(WindowID.BarracksUI);
@@ -76,7 +60,7 @@ public class BuildingTests
     [Fact]
     public void AnEmptyReserveHealsNothingAndTheReserveRefillsWithTimeUpToItsCap()
     {
-        InCity();
+        Frames.MainCity();
         ArmyProp troop = ArmyDataMgr.Instance().GetArmyList()[0];
         troop.HpPercent = 0.4f;
         BarracksMgr reserve = ISingleton<BarracksMgr>.Instance();
@@ -122,7 +106,7 @@ public class BuildingTests
     [Fact]
     public void ATaskIsAcceptedDoneAndRewarded()
     {
-        InCity();
+        Frames.MainCity();
         OpenBountyBoard(206);
         Click("UIRoot/Windows/TaskRewardUI/TaskList0/CommonButton");
         Assert.False(GameObject.Find("UIRoot/Windows/TaskRewardUI").GetComponent<TaskRewardUI>().TaskList[0].gameObject.activeSelf);
@@ -150,7 +134,7 @@ public class BuildingTests
     [Fact]
     public void AnUnfinishedTaskIsGivenUpAfterTheConfirmAndTheBagHoldsFifteen()
     {
-        InCity();
+        Frames.MainCity();
         OpenBountyBoard(206);
         Click("UIRoot/Windows/TaskRewardUI/TaskList0/CommonButton");
         UIManager.Instance.CloseWindow(WindowID.TaskRewardUI);
@@ -182,7 +166,7 @@ public class BuildingTests
     [Fact]
     public void AKillBountyCountsOnlyItsEnemyInItsCountyUpToItsNumber()
     {
-        InCity();
+        Frames.MainCity();
         OpenBountyBoard(201);
         Click("UIRoot/Windows/TaskRewardUI/TaskList0/CommonButton");
         TaskData taken = TaskMgr.Instance().GetTaskList.Single(t => t.id == 201);
@@ -210,7 +194,7 @@ public class BuildingTests
     [Fact]
     public void TheErrandBoardShowsItsHermitAndRenewsForFiftyDiamonds()
     {
-        InCity();
+        Frames.MainCity();
         PlayerMapMgr.Instance().SetMap(111);
         GameDataMgr.Instance().Gold = 60;
         UIManager.Instance.ShowWindow(WindowID.TaskCommonUI, true);
@@ -235,7 +219,7 @@ public class BuildingTests
     [Fact]
     public void TheMainQuestPaysOnceItsCountyIsTakenAndMovesOn()
     {
-        InCity();
+        Frames.MainCity();
         TaskData main = TaskMgr.Instance().GetTaskList.Single(t => t.id == 100);
         int fb = main.from_Fb;
         OpenFromCity(WindowID.TaskBagUI);
@@ -258,7 +242,7 @@ public class BuildingTests
     [Fact]
     public void AnAchievementCompletesShowsItsTipAndGivesItsTroopBonus()
     {
-        InCity();
+        Frames.MainCity();
         garravex.Chengjiu row = DicDataManager.GetInstance().dic_Achievement.Values.First(c => c.Type == (int)AchievementType.CostMoney);
         int bonus = AchievementMgr.Instance().GetAchArmyAttrByPos((ArmyType)row.Army, row.AttrID);
         GameDataMgr.Instance().AddMoneyByType(MoneyType.MoneyType_Coin, row.Num);
@@ -287,7 +271,7 @@ public class BuildingTests
     [Fact]
     public void ARefundedSoulIsNotCountedAsSpentAndStrengthIsSetNotAdded()
     {
-        InCity();
+        Frames.MainCity();
         AchievementMgr ach = AchievementMgr.Instance();
         GameDataMgr.Instance().AddMoneyByType(MoneyType.MoneyType_Soul, 100);
         GameDataMgr.Instance().AddMoneyByType(MoneyType.MoneyType_Soul, -60);
@@ -327,7 +311,7 @@ public class BuildingTests
     [Fact]
     public void AMinePaysAfterItsTime()
     {
-        InCity();
+        Frames.MainCity();
         garravex.Mines mine = DicDataManager.GetInstance().dic_Mines[125];
         int before = Held(mine.ItemID);
         OpenMine(125, (int)mine.Time * 60 * 2 + 5);
@@ -341,7 +325,7 @@ public class BuildingTests
     [Fact]
     public void MinesPayNothingBeforeTheirTimeAndNoMoreThanTheirCapAndLogisticsCollectsEveryMineOfTheTab()
     {
-        InCity();
+        Frames.MainCity();
         garravex.Mines mine = OpenMine(125, 60);
         Assert.Equal(0u, MinesMgr.Instance().GetTotalProdution(125));
         UIManager.Instance.CloseWindow(WindowID.MinesUI);
@@ -377,7 +361,7 @@ public class BuildingTests
     [Fact]
     public void TheStationSellsItsMountAndTravelIsPaid()
     {
-        InCity();
+        Frames.MainCity();
         garravex.Dak here = DicDataManager.GetInstance().dic_Dak[113117], last = DicDataManager.GetInstance().dic_Dak[112117];
         GameDataMgr.Instance().Coin = 1000;
         OpenStation();
@@ -400,7 +384,7 @@ public class BuildingTests
     [Fact]
     public void TravelWithoutTheFeeStaysPut()
     {
-        InCity();
+        Frames.MainCity();
         GameDataMgr.Instance().Coin = DicDataManager.GetInstance().dic_Dak[112117].Use - 1;
         OpenStation();
         Click("UIRoot/Windows/DakUI/LastDak/GoButton");
@@ -414,7 +398,7 @@ public class BuildingTests
     [Fact]
     public void ThePoolTopsUpTheStrategistAndRefillsForDiamonds()
     {
-        InCity();
+        Frames.MainCity();
         StrategyMgr pool = ISingleton<StrategyMgr>.Instance();
         GameDataMgr player = GameDataMgr.Instance();
         player.Strategy = 30;
@@ -436,7 +420,7 @@ public class BuildingTests
     [Fact]
     public void AHeroAtADeskRaisesThePoolCapAndItsRefill()
     {
-        InCity();
+        Frames.MainCity();
         ItemDataMgr.Instance().GMGetItem(42102, 1, false);
         StrategyMgr pool = ISingleton<StrategyMgr>.Instance();
         OpenFromCity(WindowID.StrategyUI);
@@ -454,7 +438,7 @@ public class BuildingTests
     [Fact]
     public void ThePoolRefillsWithTimeAndAFullPoolOrAShortPoolRefuses()
     {
-        InCity();
+        Frames.MainCity();
         StrategyMgr pool = ISingleton<StrategyMgr>.Instance();
         pool.Strategy = 0;
         pool.LastUpdateTime = TimeSynchMgr.GetInstance().GetCurSecond() - 3700;
@@ -494,7 +478,7 @@ public class BuildingTests
     [Fact]
     public void ARefineMakesItsYaoAndRecordsTheFormula()
     {
-        InCity();
+        Frames.MainCity();
         garravex.Lianyaohu formula = DicDataManager.GetInstance().dic_Lianyaohu.Values.First();
         foreach (uint id in new[] { formula.NeedYao1ID, formula.NeedYao2ID, formula.NeedItem1ID, formula.NeedItem2ID })
             ItemDataMgr.Instance().GMGetItem(id, 1, false);
@@ -521,7 +505,7 @@ public class BuildingTests
     [Fact]
     public void MaterialsOutsideEveryFormulaFeedTheFirstYaoAndTheButtonWaitsForFourSlots()
     {
-        InCity();
+        Frames.MainCity();
         garravex.Lianyaohu formula = DicDataManager.GetInstance().dic_Lianyaohu.Values.First();
         ItemDataMgr.Instance().GMGetItem(formula.NeedYao1ID, 1, false);
         ItemDataMgr.Instance().GMGetItem(formula.NeedYao2ID, 1, false);

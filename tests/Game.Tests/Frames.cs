@@ -65,6 +65,22 @@ static class Frames
         return new GameObject("GameManager").AddComponent<GameManager>();
     }
 
+    /// <summary>A new player booted to the Start button, then what the server's first ping reply does.</summary>
+    public static void MainCity()
+    {
+        NewPlayer();
+        Boot();
+        Until(() => GameObject.Find("UIRoot/Top/AssetCheckUI/StarButton") != null);
+        UIManager.Instance.CloseWindow(WindowID.AssetCheckUI);
+        UIManager.Instance.ShowWindow(WindowID.MainCityUI, false);
+        GameStateData.SetGameState(GameState.InGame);
+        AppConst.ServerTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        AppConst.LoginPhoneRuntime = NtUniSdk.SdkU3d.SdkGetPhoneRunTime();
+        ActivityMgr.Instance().LoginCheck();
+        GameDataMgr.Instance().UpdateStartGameTime();
+        Run(2);
+    }
+
     public static void Run(int count)
     {
         for (int i = 0; i < count; i++) Engine.Frame();

@@ -8,22 +8,6 @@ using Xunit;
 
 public class ShopTests
 {
-    // Boot to the Start button, then what the first ping reply of the server does.
-    static void InCity()
-    {
-        Frames.NewPlayer();
-        Frames.Boot();
-        Frames.Until(() => GameObject.Find("UIRoot/Top/AssetCheckUI/StarButton") != null);
-        UIManager.Instance.CloseWindow(WindowID.AssetCheckUI);
-        UIManager.Instance.ShowWindow(WindowID.MainCityUI, false);
-        GameStateData.SetGameState(GameState.InGame);
-        AppConst.ServerTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-        AppConst.LoginPhoneRuntime = NtUniSdk.SdkU3d.SdkGetPhoneRunTime();
-        ActivityMgr.Instance().LoginCheck();
-        GameDataMgr.Instance().UpdateStartGameTime();
-        Frames.Run(2);
-    }
-
     static void Click(string path)
     {
         GameObject go = GameObject.Find(path);
@@ -68,7 +52,7 @@ public class ShopTests
     [Fact]
     public void AMallBuyIsPaidInDiamondsAfterTheConfirmBox()
     {
-        InCity();
+        Frames.MainCity();
         GameDataMgr.Instance().Gold = 100;
         OpenFromCity(WindowID.MallUI);
         garravex.Shop first = DicDataManager.GetInstance().dic_Mall.Values.First();
@@ -87,7 +71,7 @@ public class ShopTests
     [Fact]
     public void NotEnoughDiamondsOffersTheRechargeWindow()
     {
-        InCity();
+        Frames.MainCity();
         GameDataMgr.Instance().Gold = 0;
         OpenFromCity(WindowID.MallUI);
         Click("UIRoot/Windows/MallUI/TipsList0/BuyButton");
@@ -119,7 +103,7 @@ public class ShopTests
     [Fact]
     public void ThePropShopSellsForCoinUpToTheDailyLimit()
     {
-        InCity();
+        Frames.MainCity();
         GameDataMgr.Instance().Coin = 100000;
         garravex.PropShop row = OpenPropShop();
         int before = Count((uint)row.Sell);
@@ -138,7 +122,7 @@ public class ShopTests
     [Fact]
     public void TheDailyLimitsComeBackTheNextDay()
     {
-        InCity();
+        Frames.MainCity();
         GameDataMgr.Instance().Coin = 100000;
         garravex.PropShop row = OpenPropShop();
         BuyAllAllowed();
@@ -152,7 +136,7 @@ public class ShopTests
     [Fact]
     public void TheMarketSellsEachBundleOnceAndRerollsThemTheNextDay()
     {
-        InCity();
+        Frames.MainCity();
         GameDataMgr.Instance().Gold = 1000;
         OpenFromCity(WindowID.MallUI);
         Click("UIRoot/Windows/MallUI/MarketButton");
@@ -177,7 +161,7 @@ public class ShopTests
     [Fact]
     public void TheTreasureShopSellsAMysterySlotForCoinAndRefreshesForDiamonds()
     {
-        InCity();
+        Frames.MainCity();
         GameDataMgr.Instance().Coin = 1000;
         GameDataMgr.Instance().Gold = 100;
         UIManager.Instance.ShowWindow(WindowID.TreasureShopUI, true);   // a map building opens it
@@ -203,7 +187,7 @@ public class ShopTests
     [Fact]
     public void AnExchangeOfferTradesTheAskedGoodsForTheOffered()
     {
-        InCity();
+        Frames.MainCity();
         ExchangeData offer = ExchangeMgr.Instance().GetItemlistByID(Util.GetNewIdByStateCountyLevel())[0];
         var rows = DicDataManager.GetInstance().dic_RandomItem;
         int had = Count(offer.need_id);
@@ -221,7 +205,7 @@ public class ShopTests
     [Fact]
     public void ATavernFreeDrawComesBackWhenItsTimerRunsOut()
     {
-        InCity();
+        Frames.MainCity();
         OpenFromCity(WindowID.BarUI);
         int items = Wealth();
 
@@ -244,7 +228,7 @@ public class ShopTests
     [Fact]
     public void TheTenthDiamondDrawGivesAPoolHero()
     {
-        InCity();
+        Frames.MainCity();
         GameDataMgr.Instance().Gold = 10000;
         OpenFromCity(WindowID.BarUI);
         string button = "UIRoot/Windows/BarUI/BarItemGold/BarOneItem/LotteryButton";
@@ -270,7 +254,7 @@ public class ShopTests
     [Fact]
     public void ThePoolIsShownAndRefreshedForDiamonds()
     {
-        InCity();
+        Frames.MainCity();
         GameDataMgr.Instance().Gold = 1000;
         OpenFromCity(WindowID.BarUI);
         Click("UIRoot/Windows/BarUI/BarItemCoin/Icon");
@@ -287,7 +271,7 @@ public class ShopTests
     [Fact]
     public void ACopycatDuelDrawsAPoolFoeAndEntersTheBattle()
     {
-        InCity();
+        Frames.MainCity();
         OpenFromCity(WindowID.CopycatUI);
         Click("UIRoot/Windows/CopycatUI/BarItemCoin/BarTenItem/LotteryButton");
         Assert.Equal(1, CopyCatMgr.Instance().GetTims(BarType.Coin));
@@ -299,7 +283,7 @@ public class ShopTests
     [Fact]
     public void BuyingVipAsksThePaymentWhichAnswersUnpaid()
     {
-        InCity();
+        Frames.MainCity();
         OpenFromCity(WindowID.VipUI);
         Click("UIRoot/Windows/VipUI/GetButton");
         Frames.Run(3);
@@ -317,7 +301,7 @@ public class ShopTests
     [Fact]
     public void AVipClaimsTheDailyRewardOnceADay()
     {
-        InCity();
+        Frames.MainCity();
         ActivityMgr.Instance().IsVip = true;
         OpenFromCity(WindowID.VipUI);
         int before = Wealth();
@@ -332,7 +316,7 @@ public class ShopTests
     [Fact]
     public void TheSignInRewardIsTakenOnceADay()
     {
-        InCity();
+        Frames.MainCity();
         OpenFromCity(WindowID.ActivityUI);
         ActivityItem entry = GameObject.Find("UIRoot/Windows/ActivityUI").GetComponentsInChildren<ActivityItem>().First(a => a.Name.text == DicDataManager.GetInstance().dic_Activity[1].Name);
         EventSystem.Click(entry.gameObject);
@@ -352,7 +336,7 @@ public class ShopTests
     [Fact]
     public void ARechargePackCreditsAsWrittenAndTheFirstRechargeGiftIsTakenOnce()
     {
-        InCity();
+        Frames.MainCity();
         OpenFromCity(WindowID.RechargeUI);
         garravex.Recharge pack = DicDataManager.GetInstance().dic_Recharge[1];
         int gold = GameDataMgr.Instance().Gold;
@@ -389,7 +373,7 @@ public class ShopTests
     [Fact]
     public void TheOnlineRewardIsTakenAfterItsTimeAndTheNextLevelWaits()
     {
-        InCity();
+        Frames.MainCity();
         OpenActivity(2, WindowID.ActivityOnLine);
         Button get = GameObject.Find("UIRoot/Windows/ActivityOnLine/GetButton").GetComponent<Button>();
         Assert.False(get.interactable);
@@ -409,7 +393,7 @@ public class ShopTests
     [Fact]
     public void OnlyTheLoginDaysReachedAreTakenEachOnce()
     {
-        InCity();
+        Frames.MainCity();
         GameObject window = OpenActivity(4, WindowID.ActivityLogin);
         LoginItem[] days = window.GetComponentsInChildren<LoginItem>();
         LoginItem day1 = days.First(d => d.DayText.text == "累计登陆1天");
@@ -428,7 +412,7 @@ public class ShopTests
     [Fact]
     public void TakingEveryRankRewardFinishesTheActivity()
     {
-        InCity();
+        Frames.MainCity();
         GameObject window = OpenActivity(3, WindowID.ActivityJunXian);
         ActivityJunxianItem general = window.GetComponentsInChildren<ActivityJunxianItem>().First(r => r.DayText.text == "General");
         Assert.False(general.GetButton.interactable);
@@ -454,7 +438,7 @@ public class ShopTests
     [Fact]
     public void ARechargeTierIsTakenOnceItsTotalIsPaid()
     {
-        InCity();
+        Frames.MainCity();
         OpenFromCity(WindowID.RechargeUI);
         Click("UIRoot/Windows/RechargeUI/RechargeList1/RechargeButton");
         UIManager.Instance.CloseWindow(WindowID.RechargeUI);
@@ -477,7 +461,7 @@ public class ShopTests
     [Fact]
     public void DiamondsSpentCountTowardsTheSpendTiers()
     {
-        InCity();
+        Frames.MainCity();
         garravex.Activity7 tier1 = DicDataManager.GetInstance().dic_Activity_CostTotal[1];
         GameDataMgr.Instance().Gold = tier1.Recharge;
         GameDataMgr.Instance().AddMoneyByType(MoneyType.MoneyType_Diamond, -tier1.Recharge);
@@ -497,7 +481,7 @@ public class ShopTests
     [Fact]
     public void ATavernTenDrawPaysOnceAndShowsAllTenItems()
     {
-        InCity();
+        Frames.MainCity();
         int price = int.Parse(DicDataManager.GetInstance().dic_Bar[2].Price.Split(AppConst.GameFenHao)[1]);
         GameDataMgr.Instance().Coin = price;
         OpenFromCity(WindowID.BarUI);
