@@ -88,6 +88,7 @@ public class UpDownUI : UIWndBase
             Debug.LogError("开始下载");
             ISingleton<ArchiveMgr>.Instance().UpdaeLastDownTime(TimeSynchMgr.GetInstance().GetCurSecond());
         }
+        ISingleton<ArchiveMgr>.Instance().SaveArchiveData();
         SureButton.interactable = false;
         CancleButton.interactable = false;
         //已经登录服务器

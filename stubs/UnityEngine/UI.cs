@@ -111,11 +111,22 @@ namespace UnityEngine.EventSystems
             pointerDown = true;
             try
             {
-                foreach (IPointerDownHandler h in go.GetComponents<IPointerDownHandler>()) if (((Behaviour)h).isActiveAndEnabled) h.OnPointerDown(data);
-                foreach (IPointerUpHandler h in go.GetComponents<IPointerUpHandler>()) if (((Behaviour)h).isActiveAndEnabled) h.OnPointerUp(data);
-                foreach (IPointerClickHandler h in go.GetComponents<IPointerClickHandler>()) if (((Behaviour)h).isActiveAndEnabled) h.OnPointerClick(data);
+                Send<IPointerDownHandler>(go, h => h.OnPointerDown(data));
+                Send<IPointerUpHandler>(go, h => h.OnPointerUp(data));
+                Send<IPointerClickHandler>(go, h => h.OnPointerClick(data));
             }
             finally { pointerDown = false; }
+        }
+
+        /// <summary>Each enabled handler of the kind on the object; as in Unity, a handler's exception is logged and play goes on.</summary>
+        static void Send<T>(GameObject go, Action<T> call)
+        {
+            foreach (T h in go.GetComponents<T>())
+                if (((Behaviour)(object)h).isActiveAndEnabled)
+                {
+                    try { call(h); }
+                    catch (Exception e) { Debug.LogException(e); }
+                }
         }
 
         /// <summary>Not a Unity member: a press at a screen position held for one frame, as the host's press command gives it.</summary>
@@ -127,9 +138,9 @@ namespace UnityEngine.EventSystems
             pointerDown = true;
             try
             {
-                foreach (IPointerDownHandler h in go.GetComponents<IPointerDownHandler>()) if (((Behaviour)h).isActiveAndEnabled) h.OnPointerDown(data);
+                Send<IPointerDownHandler>(go, h => h.OnPointerDown(data));
                 Engine.Frame();
-                foreach (IPointerUpHandler h in go.GetComponents<IPointerUpHandler>()) if (((Behaviour)h).isActiveAndEnabled) h.OnPointerUp(data);
+                Send<IPointerUpHandler>(go, h => h.OnPointerUp(data));
             }
             finally { pointerDown = false; }
         }

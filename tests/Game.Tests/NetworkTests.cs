@@ -16,13 +16,20 @@ public class NetworkTests
 {
     GameServer server;
 
-    /// <summary>A new player against a fresh server stand-in: boot, Start, SDK sign-in, connect, first ping.</summary>
-    void EnterMainCity()
+    /// <summary>A new player against a fresh server stand-in (or a restart of the same player and server): boot, Start, SDK sign-in, connect, first ping.</summary>
+    void EnterMainCity(bool restart = false)
     {
-        Frames.NewPlayer();
-        server = new GameServer(Path.Combine(Frames.Repo, "data", "tables"), null,
-            new Dictionary<uint, DateTime> { [3] = new DateTime(2020, 12, 31) });
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.Start(0).ToString());
+        if (restart)
+        {
+            Frames.Restart();
+        }
+        else
+        {
+            Frames.NewPlayer();
+            server = new GameServer(Path.Combine(Frames.Repo, "data", "tables"), null,
+                new Dictionary<uint, DateTime> { [3] = new DateTime(2020, 12, 31) });
+            Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.Start(0).ToString());
+        }
         Frames.Boot();
         Frames.Until(() => GameObject.Find("UIRoot/Top/AssetCheckUI/StarButton") != null);
         Click("UIRoot/Top/AssetCheckUI/StarButton");
@@ -62,7 +69,7 @@ public class NetworkTests
     }
 
     [Fact]
-    public void ArchiveUploadThenDownloadRestoresTheSavesOncePerHour()
+    public void ArchiveUploadThenDownloadRestoresTheSavesOncePerHourAcrossARestart()
     {
         EnterMainCity();
         int diamonds = GameDataMgr.Instance().GetMoneyByType(MoneyType.MoneyType_Diamond);
@@ -79,6 +86,9 @@ public class NetworkTests
         Net(() => Shows("下载成功"));
         Assert.Equal(diamonds, GameDataMgr.Instance().GetMoneyByType(MoneyType.MoneyType_Diamond));
 
+        EnterMainCity(restart: true);
+        Click("UIRoot/Windows/MainCityUI/IconBtnList6");
+        Click("UIRoot/Windows/SettingUI/RechargeButton");
         Click("UIRoot/Windows/ArchiveUI/UpButton");
         Assert.Null(GameObject.Find("UIRoot/Windows/UpDownUI/SureButton"));
         Assert.Contains("上传存档不能太频繁", GameObject.Find("UIRoot/Windows/UpDownUI/Context").GetComponent<Text>().text);
