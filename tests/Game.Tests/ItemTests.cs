@@ -163,14 +163,35 @@ public class ItemTests
         Bag.GMGetItem(Iron, 4, false);
 
         OpenBag(1, Iron);
-        Click(Bagui("TipsList1/SysthButton"));
+        Click(Bagui("TipsList1/SynthesPanel/SysthButton"));
         Assert.Equal(1, Count(Iron));
         Assert.Equal(1, Count(Steel));
 
         Click(Cell(Steel).gameObject);
-        Click(Bagui("TipsList1/SplitButton"));
+        Click(Bagui("TipsList1/SplitPanel/SplitButton"));
         Assert.Equal(0, Count(Steel));
         Assert.Equal(3, Count(Iron));
+    }
+
+    [Fact]
+    public void CombineAndSplitShowOnlyForTheSelectedItemThatCan()
+    {
+        MainCity();
+        Bag.GMGetItem(CoinBag, 1, false);
+        Bag.GMGetItem(Iron, 1, false);
+        Bag.GMGetItem(Steel, 1, false);
+
+        OpenBag(0, CoinBag);
+        Assert.False(Bagui("TipsList0").GetComponent<ItemPropDevTips>().SysthButton.gameObject.activeInHierarchy);
+
+        Click(Bagui("mBagBase/BagToggleList1"));
+        ItemMaterDevTips tip = Bagui("TipsList1").GetComponent<ItemMaterDevTips>();
+        Click(Cell(Steel).gameObject);
+        Assert.False(tip.SysthButton.gameObject.activeInHierarchy);
+        Assert.True(tip.SplitButton.gameObject.activeInHierarchy);
+        Click(Cell(Iron).gameObject);
+        Assert.True(tip.SysthButton.gameObject.activeInHierarchy);
+        Assert.False(tip.SplitButton.gameObject.activeInHierarchy);
     }
 
     /// <summary>Opens the equipment picker for a troop slot, as the army window's slot does.</summary>
