@@ -85,6 +85,24 @@ public class ArmyTests
     }
 
     [Fact]
+    public void ATroopsWeaponIsUnequippedFromItsSlotCard()
+    {
+        ToMainCity();
+        Open(WindowID.ArmyUI);
+        Click("ArmyUI/ArmyList0");
+        Click("ArmyUI/DetailUI/PostionItemList0");
+        Click("SelectEquipUI/TipsList1/OpButton");
+        ItemInfo sword = ItemDataMgr.Instance().GetItemByPostion(PackageType.PackageType_Equip, 0, 0);
+
+        Click("ArmyUI/ArmyList0");
+        Click("ArmyUI/DetailUI/PostionItemList0");
+        Assert.Equal("卸下", Text("UIRoot/Windows/ArmyUI/DetailUI/ItemEquipDevTips/SpliteButton/Text"));
+        Click("ArmyUI/DetailUI/ItemEquipDevTips/SpliteButton");
+        Assert.Equal(PackageType.PackageType_Common, sword.package_type);
+        Assert.Equal(0u, ArmyDataMgr.Instance().GetArmyList()[0].GetArmyEqumentIdByPart(0));
+    }
+
+    [Fact]
     public void LevellingAHeroUpPaysSoul()
     {
         ToMainCity();
