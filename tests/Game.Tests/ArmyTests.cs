@@ -46,9 +46,9 @@ public class ArmyTests
         ToMainCity();
         Open(WindowID.ArmyUI);
         Assert.Equal("全军战力 " + ArmyDataMgr.Instance().GetArmyTotalFight(), Text("UIRoot/Windows/ArmyUI/TotalFight"));
-        Assert.Equal("Slash", Text("UIRoot/Windows/ArmyUI/ArmyList0/Skill1"));
+        Assert.Equal("Slash", Text("UIRoot/Windows/ArmyUI/ArmyList0/AttrPanel/Skill1"));
         Click("ArmyUI/ArmyList0");
-        Assert.Equal(ArmyDataMgr.Instance().GetArmyList()[0].GetArmyFight().ToString(), Text("UIRoot/Windows/ArmyUI/DetailUI/Fight"));
+        Assert.Equal(ArmyDataMgr.Instance().GetArmyList()[0].GetArmyFight().ToString(), Text("UIRoot/Windows/ArmyUI/DetailUI/MainAttrPanel/Fight"));
         Click("ArmyUI/DetailUI/CurArmyAddButton");
         garravex.Postion front = DicDataManager.GetInstance().dic_Postion[1];
         Assert.Equal(Util.GetAttrNameByID(front.AttrID) + "+" + front.AttrDev + "%", Text("UIRoot/Windows/ArmyUI/DetailUI/CurArmyAddObj/PostionBonus"));
@@ -59,7 +59,7 @@ public class ArmyTests
         Click("ArmyUI/DetailUI/ForwardBtn");
         Assert.Null(ArmyDataMgr.Instance().GetArmyList()[0].GetItemInfoByPart(4));
         Assert.Equal(42101u, ArmyDataMgr.Instance().GetArmyList()[1].GetItemInfoByPart(4).Id);
-        Assert.Equal("Slash", Text("UIRoot/Windows/ArmyUI/ArmyList1/Skill1"));
+        Assert.Equal("Slash", Text("UIRoot/Windows/ArmyUI/ArmyList1/AttrPanel/Skill1"));
     }
 
     [Fact]
@@ -68,12 +68,12 @@ public class ArmyTests
         ToMainCity();
         ItemDataMgr.Instance().GMGetItem(42102, 1, false);
         Open(WindowID.ArmyUI);
-        int atk = int.Parse(Text("UIRoot/Windows/ArmyUI/ArmyList0/Atk"));
+        int atk = int.Parse(Text("UIRoot/Windows/ArmyUI/ArmyList0/AttrPanel/Atk"));
         Click("ArmyUI/ArmyList0");
         Click("ArmyUI/DetailUI/PostionItemList1");
         Click("SelectRoleUI/TipsList1/OpButton");
         Assert.Equal(42102u, ItemDataMgr.Instance().GetItemByPostion(PackageType.PackageType_Equip, 0, 1).Id);
-        int withHero = int.Parse(Text("UIRoot/Windows/ArmyUI/ArmyList0/Atk"));
+        int withHero = int.Parse(Text("UIRoot/Windows/ArmyUI/ArmyList0/AttrPanel/Atk"));
         Assert.True(withHero > atk);
 
         // The weapon slot takes the sword from the bag.
@@ -81,7 +81,7 @@ public class ArmyTests
         Click("ArmyUI/DetailUI/PostionItemList0");
         Click("SelectEquipUI/TipsList1/OpButton");
         Assert.Equal(34204u, ItemDataMgr.Instance().GetItemByPostion(PackageType.PackageType_Equip, 0, 0).Id);
-        Assert.True(int.Parse(Text("UIRoot/Windows/ArmyUI/ArmyList0/Atk")) > withHero);
+        Assert.True(int.Parse(Text("UIRoot/Windows/ArmyUI/ArmyList0/AttrPanel/Atk")) > withHero);
     }
 
     [Fact]
