@@ -365,7 +365,7 @@ public class BuildingTests
         garravex.Dak here = DicDataManager.GetInstance().dic_Dak[113117], last = DicDataManager.GetInstance().dic_Dak[112117];
         GameDataMgr.Instance().Coin = 1000;
         OpenStation();
-        Assert.Contains(last.Name, Text("UIRoot/Windows/DakUI/LastDak/Name"));
+        Assert.Contains(last.Name, Text("UIRoot/Windows/DakUI/LastDak/DakPanel/Name"));
         Assert.False(GameObject.Find("UIRoot/Windows/DakUI/NextDak").GetComponent<DakItem>().DakPanel.activeSelf);
 
         int mounts = ItemDataMgr.Instance().GetItemListByID(here.Sell).Sum(i => i.num);
@@ -375,7 +375,7 @@ public class BuildingTests
         Assert.Equal(mounts + 1, ItemDataMgr.Instance().GetItemListByID(here.Sell).Sum(i => i.num));
         Assert.Equal(1000 - here.SellNum, GameDataMgr.Instance().Coin);
 
-        Click("UIRoot/Windows/DakUI/LastDak/GoButton");
+        Click("UIRoot/Windows/DakUI/LastDak/DakPanel/GoButton");
         Assert.Equal(1000 - here.SellNum - last.Use, GameDataMgr.Instance().Coin);
         Assert.Equal(112u, Util.GetNewIdByStateCountyLevel());
         Assert.Null(GameObject.Find("UIRoot/Windows/DakUI"));
@@ -387,7 +387,7 @@ public class BuildingTests
         Frames.MainCity();
         GameDataMgr.Instance().Coin = DicDataManager.GetInstance().dic_Dak[112117].Use - 1;
         OpenStation();
-        Click("UIRoot/Windows/DakUI/LastDak/GoButton");
+        Click("UIRoot/Windows/DakUI/LastDak/DakPanel/GoButton");
         Assert.Equal(113u, Util.GetNewIdByStateCountyLevel());
         Assert.Equal(DicDataManager.GetInstance().dic_Dak[112117].Use - 1, GameDataMgr.Instance().Coin);
         Assert.NotNull(GameObject.Find("UIRoot/Windows/DakUI"));
