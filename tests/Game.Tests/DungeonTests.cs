@@ -140,6 +140,30 @@ public class DungeonTests : System.IDisposable
     }
 
     [Fact]
+    public void TheFortressEnteredAfterTheCaveLandsOnItsEntrance()
+    {
+        ToMainCity();
+        Loaded(113);
+        Press(640, 700);
+        Press(1260, 360);
+        Loaded(111);
+        Press(1260, 360);
+        Press(640, 700);
+        Click("CaveUI/EnterButton");
+        Loaded(114);
+        Press(640, 20);
+        Press(640, 700);
+        Loaded(111);
+        // Back on the cave, the fortress is right of it; the dungeon window keeps how the county map was entered.
+        Press(1260, 360);
+        Click("FortressUI/EnterButton");
+        Loaded(115);
+        Assert.Equal(62u, ListUI.GetMapID(ListUI.GetCurPos()));
+        Assert.Equal(1, ListUI.player_x);
+        Assert.Equal(2, ListUI.player_y);
+    }
+
+    [Fact]
     public void TheTowersStairsClimbAFloorAndLoadTheTowerAfresh()
     {
         ToMainCity();

@@ -303,7 +303,7 @@ public class MapTests
         Frames.Until(() => GameObject.Find(Map + "/CheckMapUI") == null && Player.MapLevel == 2, 50);
         Frames.Run(10);
         Assert.Equal(0, ISingleton<ItemDataMgr>.Instance().GetItemNumByType(1904u));
-        // Map 1_1_2 has four rows and six columns.
+        // Map 1_1_2 has five rows and six columns.
         Assert.Equal(2, ListUI.player_x);
         Assert.Equal(3, ListUI.player_y);
     }
@@ -390,7 +390,8 @@ public class MapTests
         Assert.True(ISingleton<FuBenMgr>.Instance().IsUnLockFuBen(112));
         Assert.True(ISingleton<FuBenMgr>.Instance().IsUnLockFuBen(111));
         int leaders = 0, bosses = 0;
-        for (int i = 0; i < 36; i++)
+        // The county map has seven rows of six cells.
+        for (int i = 0; i < 7 * 6; i++)
         {
             if (ListUI.GetMapID(i) == 900) leaders++;
             if (ListUI.GetMapID(i) == 159) bosses++;
@@ -401,6 +402,37 @@ public class MapTests
         Press(Down);
         Loaded(112);
         Assert.Equal(46u, ListUI.GetMapID(ListUI.GetCurPos()));
+
+        // The town's gate leads back to the county map, one row below the town.
+        Press(Right);
+        Press(Left);
+        Loaded(111);
+        Assert.Equal(6, ListUI.player_x);
+        Assert.Equal(3, ListUI.player_y);
+    }
+
+    [Fact]
+    public void AMineIsTakenByItsFightAndThenOpensWithItsMine()
+    {
+        ToMap();
+        // Above the herbs the station, right of it the gold mine (row 0, column 4).
+        Press(Up);
+        Press(Up);
+        Press(Up);
+        Press(Right);
+        Assert.True(Shown(Battle));
+        Assert.Equal(3, ListUI.player_y);
+        EventSystem.Click(GameObject.Find(Battle + "/AutoButton"));
+        Frames.Until(() => ISingleton<BattleManager>.Instance().IsOver);
+        EventSystem.Click(GameObject.Find(Battle + "/Victory/CloseButton"));
+        Frames.Run(2);
+        Assert.Equal(1, MinesMgr.Instance().MinesList.Count(m => m.TypeID == 124));
+
+        Press(Right);
+        Assert.Equal(4, ListUI.player_y);
+        Assert.Equal("Gold mine", GameObject.Find("UIRoot/Windows/MinesUI/Title").GetComponent<UnityEngine.UI.Text>().text);
+        EventSystem.Click(GameObject.Find("UIRoot/Windows/MinesUI/GetButton"));
+        Assert.Equal(0u, MinesMgr.Instance().GetTotalProdution(124));
     }
 
     [Fact]
@@ -453,7 +485,7 @@ public class MapTests
         EventSystem.Click(GameObject.Find("UIRoot/Windows/TaskRewardUI/TaskList1/CommonButton"));
         UIManager.Instance.CloseWindow(WindowID.TaskRewardUI);
         Frames.Run(2);
-        Assert.Equal(2, Enumerable.Range(0, 24).Count(i => ListUI.GetMapID(i) == 168));
+        Assert.Equal(2, Enumerable.Range(0, 5 * 6).Count(i => ListUI.GetMapID(i) == 168));
         Assert.Equal(167u, ListUI.GetMapID(2 * 6 + 3));
         TaskData herbs = TaskMgr.Instance().GetTaskList.Single(t => t.id == 301);
         TaskData lost = TaskMgr.Instance().GetTaskList.Single(t => t.id == 205);
