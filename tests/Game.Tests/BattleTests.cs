@@ -11,6 +11,7 @@ public class BattleTests
     const uint WeakRoad = 901;
     const uint StrongRoad = 902;
     const uint Rabbit = 51005;
+    const uint Chief = 51004;
 
     static BattleManager Battle { get { return ISingleton<BattleManager>.Instance(); } }
 
@@ -83,6 +84,28 @@ public class BattleTests
         Assert.Equal(coin + reward, player.Coin);
         Assert.Equal(3, ISingleton<EnemyDataMgr>.Instance().GetKillNumByID(Rabbit));
         Assert.Equal(coin + reward, ISingleton<GameDataConfig>.Instance().ReadPlayerData().Coin);
+    }
+
+    [Fact]
+    public void AVictoryOverARareEnemyPaysTheDropOfItsQuality()
+    {
+        ToMainCity();
+        // The chief's men, as his dialog starts them; the rare chief rolls the second quality.
+        Enemy chief = DicDataManager.GetInstance().dic_Enemy[Chief];
+        Assert.Equal(2, ISingleton<EnemyDataMgr>.Instance().GetEnemyQuality(chief.Rare));
+        string[] drop = chief.Drop2.Split(';');
+        uint item = uint.Parse(drop[0]);
+        int had = ItemDataMgr.Instance().GetItemNumByType(item);
+        ISingleton<EnemyDataMgr>.Instance().SetEnemyListByTaiShou(Chief);
+        Battle.EnterBattleUI(BattleType.Common);
+        Frames.Run(2);
+        foreach (BaseAction enemy in Enemies) enemy.OnChangeHp(-(enemy.Hp - 1));
+
+        Click(GameObject.Find(Window + "/AutoButton"));
+        Frames.Until(() => Battle.IsOver);
+        Assert.True(Shown(Window + "/Victory"));
+        Assert.Equal("100", drop[2]);
+        Assert.Equal(had + int.Parse(drop[1]), ItemDataMgr.Instance().GetItemNumByType(item));
     }
 
     [Fact]
