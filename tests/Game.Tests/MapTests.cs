@@ -288,6 +288,26 @@ public class MapTests
     }
 
     [Fact]
+    public void RefusingTheRuinsTollStartsAFightWithTheEscortOfItsEnemy()
+    {
+        ToMap();
+        Press(Left);
+        UIManager.Instance.CloseWindow(WindowID.PropShopUI);
+        Frames.Run(2);
+        ISingleton<GameDataMgr>.Instance().AddStrategy(100);
+        UIManager.Instance.SendMsg(WindowID.MainCityUI, WindowMsgID.UseMoveNoTriggerEnemy, 50);
+        Press(Down);
+        Random.InitState(3);   // the ruins roll the toll
+        Search();
+        Assert.Equal("Toll", GameObject.Find("UIRoot/Windows/ThingsUI/ThingName").GetComponent<UnityEngine.UI.Text>().text);
+        EventSystem.Click(GameObject.Find("UIRoot/Windows/ThingsUI/CancelButton"));
+        Frames.Run(2);
+        Assert.True(Shown(Battle));
+        garravex.Enemy toll = DicDataManager.GetInstance().dic_Enemy[uint.Parse(DicDataManager.GetInstance().dic_Things[2].NoNum)];
+        Assert.Equal(toll.Entourage.Split(';').Select(uint.Parse), ISingleton<EnemyDataMgr>.Instance().GetEnemyList().Select(e => e.GetID()));
+    }
+
+    [Fact]
     public void TheTimeGateTakesItsItemAndPutsThePlayerInTheMiddleOfTheNextMap()
     {
         ToMap();
