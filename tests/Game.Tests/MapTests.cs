@@ -72,10 +72,7 @@ public class MapTests
         Assert.True(Shown(Battle));
         Assert.Equal(3, ListUI.player_y);
 
-        EventSystem.Click(GameObject.Find(Battle + "/AutoButton"));
-        Frames.Until(() => ISingleton<BattleManager>.Instance().IsOver);
-        EventSystem.Click(GameObject.Find(Battle + "/Victory/CloseButton"));
-        Frames.Run(2);
+        WinTheFight();
         Assert.Equal(0u, ListUI.GetMapID(3 * 6 + 4));
         Press(Right);
         Assert.Equal(4, ListUI.player_y);
@@ -354,6 +351,14 @@ public class MapTests
         Assert.Equal(46u, ListUI.GetMapID(ListUI.GetCurPos()));
     }
 
+    static void WinTheFight()
+    {
+        EventSystem.Click(GameObject.Find(Battle + "/AutoButton"));
+        Frames.Until(() => ISingleton<BattleManager>.Instance().IsOver);
+        EventSystem.Click(GameObject.Find(Battle + "/Victory/CloseButton"));
+        Frames.Run(2);
+    }
+
     static void LoseToTheTigers()
     {
         Press(Right);
@@ -403,10 +408,7 @@ public class MapTests
         Press(Right);
         Press(Down);
         Assert.True(Shown(Battle));
-        EventSystem.Click(GameObject.Find(Battle + "/AutoButton"));
-        Frames.Until(() => ISingleton<BattleManager>.Instance().IsOver);
-        EventSystem.Click(GameObject.Find(Battle + "/Victory/CloseButton"));
-        Frames.Run(2);
+        WinTheFight();
         Assert.True(ISingleton<FuBenMgr>.Instance().IsUnLockFuBen(112));
         Assert.True(ISingleton<FuBenMgr>.Instance().IsUnLockFuBen(111));
         int leaders = 0, bosses = 0;
@@ -442,10 +444,7 @@ public class MapTests
         Press(Right);
         Assert.True(Shown(Battle));
         Assert.Equal(3, ListUI.player_y);
-        EventSystem.Click(GameObject.Find(Battle + "/AutoButton"));
-        Frames.Until(() => ISingleton<BattleManager>.Instance().IsOver);
-        EventSystem.Click(GameObject.Find(Battle + "/Victory/CloseButton"));
-        Frames.Run(2);
+        WinTheFight();
         Assert.Equal(1, MinesMgr.Instance().MinesList.Count(m => m.TypeID == 124));
 
         Press(Right);
