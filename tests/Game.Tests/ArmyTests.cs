@@ -7,18 +7,6 @@ using Xunit;
 
 public class ArmyTests
 {
-    // Boot to the Start button, then what the first ping reply does: the main city.
-    static void ToMainCity()
-    {
-        Frames.NewPlayer();
-        Frames.Boot();
-        Frames.Until(() => GameObject.Find("UIRoot/Top/AssetCheckUI/StarButton") != null);
-        UIManager.Instance.CloseWindow(WindowID.AssetCheckUI);
-        UIManager.Instance.ShowWindow(WindowID.MainCityUI, false);
-        GameStateData.SetGameState(GameState.InGame);
-        Frames.Run(2);
-    }
-
     // Taps the main city's button of the window, as a player opens it.
     static void Open(WindowID id)
     {
@@ -43,7 +31,7 @@ public class ArmyTests
     [Fact]
     public void TheArmyWindowShowsTheTroopsAndTheTotalStrength()
     {
-        ToMainCity();
+        Frames.MainCity();
         Open(WindowID.ArmyUI);
         Assert.Equal("全军战力 " + ArmyDataMgr.Instance().GetArmyTotalFight(), Text("UIRoot/Windows/ArmyUI/TotalFight"));
         Assert.Equal("Slash", Text("UIRoot/Windows/ArmyUI/ArmyList0/AttrPanel/Skill1"));
@@ -65,7 +53,7 @@ public class ArmyTests
     [Fact]
     public void AHeroPutInATroopSlotRaisesItsStats()
     {
-        ToMainCity();
+        Frames.MainCity();
         ItemDataMgr.Instance().GMGetItem(42102, 1, false);
         Open(WindowID.ArmyUI);
         int atk = int.Parse(Text("UIRoot/Windows/ArmyUI/ArmyList0/AttrPanel/Atk"));
@@ -87,7 +75,7 @@ public class ArmyTests
     [Fact]
     public void ATroopsWeaponIsUnequippedFromItsSlotCard()
     {
-        ToMainCity();
+        Frames.MainCity();
         Open(WindowID.ArmyUI);
         Click("ArmyUI/ArmyList0");
         Click("ArmyUI/DetailUI/PostionItemList0");
@@ -105,7 +93,7 @@ public class ArmyTests
     [Fact]
     public void LevellingAHeroUpPaysSoul()
     {
-        ToMainCity();
+        Frames.MainCity();
         GameDataMgr.Instance().Soul = 100;
         Open(WindowID.ArmyUI);
         Click("ArmyUI/ArmyList0");
@@ -120,7 +108,7 @@ public class ArmyTests
     [Fact]
     public void AscendingAHeroUsesItsPiecesAndSkyStonesForTheRest()
     {
-        ToMainCity();
+        Frames.MainCity();
         ItemDataMgr.Instance().GMGetItem(62101, 6, false);
         ItemDataMgr.Instance().GMGetItem(1902, 5, false);
         Open(WindowID.ArmyUI);
@@ -138,7 +126,7 @@ public class ArmyTests
     [Fact]
     public void AStarUpTryUsesItsCostAndSavesTheSlotsStar()
     {
-        ToMainCity();
+        Frames.MainCity();
         ItemDataMgr.Instance().GMGetItem(2101, 3, false);
         Open(WindowID.RiseStarUI);
         Click("RiseStarUI/ItemList1/PosItem2");
@@ -157,7 +145,7 @@ public class ArmyTests
     [Fact]
     public void TheCodexShowsAnObtainedHero()
     {
-        ToMainCity();
+        Frames.MainCity();
         ItemDataMgr.Instance().GMGetItem(42102, 1, false);
         Assert.Contains(42102u, IllstratedDataMgr.Instance().GetList());
         Open(WindowID.IllustratedUI);
@@ -174,7 +162,7 @@ public class ArmyTests
     [Fact]
     public void AnUnlockedRankPutInUseAddsItsBonusAndTheCityIsSettled()
     {
-        ToMainCity();
+        Frames.MainCity();
         Assert.Contains(1u, JunXianMgr.Instance().UnlockList);
         int hp = (int)ArmyDataMgr.Instance().GetArmyList()[0].GetHP();
         Open(WindowID.OfficialUI);
@@ -199,7 +187,7 @@ public class ArmyTests
     [Fact]
     public void AnHonourRewardIsClaimedOnceTheHonourReachesIt()
     {
-        ToMainCity();
+        Frames.MainCity();
         ISingleton<ExpeditionMgr>.Instance().HonorValue = 150;
         int coin = GameDataMgr.Instance().Coin;
         Open(WindowID.HonorUI);
@@ -217,7 +205,7 @@ public class ArmyTests
     [Fact]
     public void AGuardianSpiritGivenToAHeroJoinsIt()
     {
-        ToMainCity();
+        Frames.MainCity();
         ItemDataMgr.Instance().GMGetItem(51003, 1, false);
         Open(WindowID.ArmyUI);
         Click("ArmyUI/ArmyList0");
@@ -234,7 +222,7 @@ public class ArmyTests
     [Fact]
     public void AHeroIsActivatedFromItsPiecesInTheCodex()
     {
-        ToMainCity();
+        Frames.MainCity();
         ItemDataMgr.Instance().GMGetItem(62102, 15, false);
         ItemDataMgr.Instance().GMGetItem(1902, 6, false);
         Open(WindowID.IllustratedUI);
@@ -254,7 +242,7 @@ public class ArmyTests
     [Fact]
     public void TheHeroListSortsAndReturningSoulResetsAHeroToLevelOne()
     {
-        ToMainCity();
+        Frames.MainCity();
         ItemDataMgr.Instance().GMGetItem(42102, 1, false);
         GameDataMgr.Instance().Soul = 100;
         Open(WindowID.RoleUI);
@@ -279,7 +267,7 @@ public class ArmyTests
     [Fact]
     public void AStrategistBringsItsFormationOnlyOnceAllFiveTroopsCanFight()
     {
-        ToMainCity();
+        Frames.MainCity();
         ItemDataMgr.Instance().GMGetItem(42102, 1, false);
         Open(WindowID.ArmyUI);
         Click("ArmyUI/leader");
@@ -293,7 +281,7 @@ public class ArmyTests
     [Fact]
     public void ABondOfOwnedHeroesAddsItsBonusAndShowsInTheCodex()
     {
-        ToMainCity();
+        Frames.MainCity();
         ItemInfo hero = ItemDataMgr.Instance().GetItemListByID(42101)[0];
         int troops = hero.GetDevAttrValueByID(2101u);
         ItemDataMgr.Instance().GMGetItem(42102, 1, false);
@@ -314,7 +302,7 @@ public class ArmyTests
     [Fact]
     public void WithoutEnoughSoulOrPiecesTheHeroCannotLevelOrAscend()
     {
-        ToMainCity();
+        Frames.MainCity();
         GameDataMgr.Instance().Soul = DicDataManager.GetInstance().dic_Upgrade[2].NeedNum - 1;
         ItemDataMgr.Instance().GMGetItem(62101, 6, false);
         ItemDataMgr.Instance().GMGetItem(1902, 3, false);
@@ -335,7 +323,7 @@ public class ArmyTests
     [Fact]
     public void ARankUnlocksOnlyWithBothItsPopulationAndItsHeroCount()
     {
-        ToMainCity();
+        Frames.MainCity();
         JunXianMgr ranks = JunXianMgr.Instance();
         garravex.Junxian general = DicDataManager.GetInstance().dic_JunXian[2];
         ranks.AddBody(general.NeedBody);
@@ -348,7 +336,7 @@ public class ArmyTests
     [Fact]
     public void AHeroSlotStaysLockedUntilARankHighEnoughIsUnlocked()
     {
-        ToMainCity();
+        Frames.MainCity();
         JunXianMgr.Instance().UnlockList.Clear();
         Open(WindowID.ArmyUI);
         Click("ArmyUI/ArmyList0");
@@ -367,7 +355,7 @@ public class ArmyTests
     [Fact]
     public void AFailedStarUpFallsBackToItsTenAndNoMaterialMeansNoTry()
     {
-        ToMainCity();
+        Frames.MainCity();
         ArmyDataMgr.Instance().SetArmyPosStar(0, 0, 12);
         Open(WindowID.RiseStarUI);
         Click("RiseStarUI/StartTips/RiseButton");

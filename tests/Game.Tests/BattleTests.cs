@@ -15,18 +15,6 @@ public class BattleTests
 
     static BattleManager Battle { get { return ISingleton<BattleManager>.Instance(); } }
 
-    // Boot to the Start button, then what the first ping reply does: the main city.
-    static void ToMainCity()
-    {
-        Frames.NewPlayer();
-        Frames.Boot();
-        Frames.Until(() => GameObject.Find("UIRoot/Top/AssetCheckUI/StarButton") != null);
-        UIManager.Instance.CloseWindow(WindowID.AssetCheckUI);
-        UIManager.Instance.ShowWindow(WindowID.MainCityUI, false);
-        GameStateData.SetGameState(GameState.InGame);
-        Frames.Run(2);
-    }
-
     // What the map does on a fixed enemy: the road's line-up, then the battle window.
     static void Fight(uint road)
     {
@@ -65,7 +53,7 @@ public class BattleTests
     [Fact]
     public void AnAutoBattleAgainstAWeakEnemyIsWonAndPaysItsRewardOnce()
     {
-        ToMainCity();
+        Frames.MainCity();
         GameDataMgr player = GameDataMgr.Instance();
         int coin = player.Coin;
         Fight(WeakRoad);
@@ -89,7 +77,7 @@ public class BattleTests
     [Fact]
     public void AVictoryOverARareEnemyPaysTheDropOfItsQuality()
     {
-        ToMainCity();
+        Frames.MainCity();
         // The chief's men, as his dialog starts them; the rare chief rolls the second quality.
         Enemy chief = DicDataManager.GetInstance().dic_Enemy[Chief];
         Assert.Equal(2, ISingleton<EnemyDataMgr>.Instance().GetEnemyQuality(chief.Rare));
@@ -111,7 +99,7 @@ public class BattleTests
     [Fact]
     public void ABattleAgainstAStrongEnemyIsLostAndWrittenBack()
     {
-        ToMainCity();
+        Frames.MainCity();
         int coin = GameDataMgr.Instance().Coin;
         Fight(StrongRoad);
         Click(GameObject.Find(Window + "/AutoButton"));
@@ -130,7 +118,7 @@ public class BattleTests
     [Fact]
     public void TheMonsterCardShowsItsDropsKillsAndCatchability()
     {
-        ToMainCity();
+        Frames.MainCity();
         // Meeting the rabbits puts them in the codex; their entry there opens the card.
         ISingleton<EnemyDataMgr>.Instance().SetEnemyListByID(WeakRoad);
         MainUIBtn codex = GameObject.Find("UIRoot/Windows/MainCityUI").GetComponentsInChildren<MainUIBtn>().First(b => b.mWid == WindowID.IllustratedUI);
@@ -152,7 +140,7 @@ public class BattleTests
     [Fact]
     public void TheFasterSideActsFirstAndAManualTurnWaitsForItsTarget()
     {
-        ToMainCity();
+        Frames.MainCity();
         Fight(WeakRoad);
         // The troop is faster than the rabbits: its turn comes first, and the battle waits for a target.
         Frames.Until(() => Shown(Window + "/ArmyInfo"));
@@ -176,7 +164,7 @@ public class BattleTests
     [Fact]
     public void ASkillCostsItsMpAndIsRefusedWithoutIt()
     {
-        ToMainCity();
+        Frames.MainCity();
         Fight(WeakRoad);
         Frames.Until(() => Shown(Window + "/ArmyInfo"));
         BaseAction troop = Troop;
@@ -201,7 +189,7 @@ public class BattleTests
     [Fact]
     public void CatchingFailsAtFullHealthAndTakesAWoundedMonsterIntoTheBag()
     {
-        ToMainCity();
+        Frames.MainCity();
         ItemDataMgr.Instance().GMGetItem(1918, 1, false);
         Fight(WeakRoad);
         Frames.Until(() => Shown(Window + "/ArmyInfo"));

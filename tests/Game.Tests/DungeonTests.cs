@@ -20,18 +20,6 @@ public class DungeonTests : System.IDisposable
     const uint Fortress = 115;
     const uint Tower = 116;
 
-    // Boot to the Start button, then what the first ping reply does: the main city.
-    static void ToMainCity()
-    {
-        Frames.NewPlayer();
-        Frames.Boot();
-        Frames.Until(() => GameObject.Find("UIRoot/Top/AssetCheckUI/StarButton") != null);
-        UIManager.Instance.CloseWindow(WindowID.AssetCheckUI);
-        UIManager.Instance.ShowWindow(WindowID.MainCityUI, false);
-        GameStateData.SetGameState(GameState.InGame);
-        Frames.Run(2);
-    }
-
     // A map building's cell opens its window (MapListUI, EnterWnd); the main city's button opens the others.
     static void Show(WindowID id)
     {
@@ -119,7 +107,7 @@ public class DungeonTests : System.IDisposable
     [Fact]
     public void TheCaveOfTheCountyMapIsEnteredAndItsWayBackLeadsToTheCountyMap()
     {
-        ToMainCity();
+        Frames.MainCity();
         Loaded(113);
         // From the first map's gate to the county map (1_1_1), then right and up onto the cave.
         Press(640, 700);
@@ -142,7 +130,7 @@ public class DungeonTests : System.IDisposable
     [Fact]
     public void TheFortressEnteredAfterTheCaveLandsOnItsEntrance()
     {
-        ToMainCity();
+        Frames.MainCity();
         Loaded(113);
         Press(640, 700);
         Press(1260, 360);
@@ -166,7 +154,7 @@ public class DungeonTests : System.IDisposable
     [Fact]
     public void TheTowersStairsClimbAFloorAndLoadTheTowerAfresh()
     {
-        ToMainCity();
+        Frames.MainCity();
         Loaded(113);
         Press(640, 700);
         Press(1260, 360);
@@ -196,7 +184,7 @@ public class DungeonTests : System.IDisposable
     [Fact]
     public void TheFortressIsResetForDiamondsAndEnteredAndTheTowerIsResetWithAKey()
     {
-        ToMainCity();
+        Frames.MainCity();
         GameDataMgr player = GameDataMgr.Instance();
         player.AddMoneyByType(MoneyType.MoneyType_Diamond, 100, null, false);
         Show(WindowID.FortressUI);
@@ -233,7 +221,7 @@ public class DungeonTests : System.IDisposable
     [Fact]
     public void TheCaveShowsWhatIsLeftAndTheFortressResetsOnceADayOrForEnoughDiamonds()
     {
-        ToMainCity();
+        Frames.MainCity();
         ISingleton<FuBenMgr>.Instance().ADDBoxNum(Cave);
         Show(WindowID.CaveUI);
         Assert.Equal(LanguageMgr.Instance.GetText("Remain_Box", AppConst.FubenBox - 1, AppConst.FubenBox), Text("CaveUI/BoxNum"));
@@ -269,7 +257,7 @@ public class DungeonTests : System.IDisposable
     [Fact]
     public void AnExpeditionLevelWonAdvancesHonourAndPaysItsAwardOnce()
     {
-        ToMainCity();
+        Frames.MainCity();
         ExpeditionMgr expedition = ISingleton<ExpeditionMgr>.Instance();
         Open(WindowID.ExpeditionUI);
         WinExpeditionFight(0);
@@ -302,7 +290,7 @@ public class DungeonTests : System.IDisposable
     [Fact]
     public void TheDailyExpeditionAwardIsPaidOnceADay()
     {
-        ToMainCity();
+        Frames.MainCity();
         Open(WindowID.ExpeditionUI);
         int coin = GameDataMgr.Instance().Coin;
         Click("ExpeditionUI/GetDailyAwardBtn");
@@ -320,7 +308,7 @@ public class DungeonTests : System.IDisposable
     [Fact]
     public void ATreasureMapFromTheMilitaryOfficeIsExploredToItsReward()
     {
-        ToMainCity();
+        Frames.MainCity();
         ItemDataMgr.Instance().GMGetItem(42102, 1, false);
         Open(WindowID.JunJiChuUI);
         Click(Row("JunJiChuUI/mScroll") + "/GetBtn");
@@ -349,7 +337,7 @@ public class DungeonTests : System.IDisposable
     [Fact]
     public void ATreasureMapExplorationCanBeStoppedAndTheMapDeleted()
     {
-        ToMainCity();
+        Frames.MainCity();
         Open(WindowID.JunJiChuUI);
         Click(Row("JunJiChuUI/mScroll") + "/GetBtn");
         TreasureMapData map = ISingleton<TreasureMapMgr>.Instance().RecordState.Single();
@@ -369,7 +357,7 @@ public class DungeonTests : System.IDisposable
     [Fact]
     public void AHeroInTheTrainingGroundGathersSoulOverTimeUpToItsCapAndItIsPickedUp()
     {
-        ToMainCity();
+        Frames.MainCity();
         ItemDataMgr.Instance().GMGetItem(42102, 1, false);
         ISingleton<TrainMgr>.Instance().CheckHaveTrain(113);
         Show(WindowID.TrainUI);

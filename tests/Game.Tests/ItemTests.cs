@@ -12,18 +12,6 @@ public class ItemTests
     static ItemDataMgr Bag { get { return ISingleton<ItemDataMgr>.Instance(); } }
     static GameDataMgr Player { get { return ISingleton<GameDataMgr>.Instance(); } }
 
-    /// <summary>A new player in the main city, as the first ping reply leaves it.</summary>
-    static void MainCity()
-    {
-        Frames.NewPlayer();
-        Frames.Boot();
-        Frames.Until(() => GameObject.Find("UIRoot/Top/AssetCheckUI/StarButton") != null);
-        UIManager.Instance.CloseWindow(WindowID.AssetCheckUI);
-        UIManager.Instance.ShowWindow(WindowID.MainCityUI, false);
-        GameStateData.SetGameState(GameState.InGame);
-        Frames.Run(2);
-    }
-
     static GameObject Bagui(string path)
     {
         return GameObject.Find("UIRoot/Windows/BagUI/" + path);
@@ -62,7 +50,7 @@ public class ItemTests
     [Fact]
     public void TheBagListsEachTabAndShowsTheTipOfTheSelectedItem()
     {
-        MainCity();
+        Frames.MainCity();
         Bag.GMGetItem(CoinBag, 3, false);
         Bag.GMGetItem(Iron, 5, false);
         Bag.GMGetItem(Armor, 1, false);
@@ -86,7 +74,7 @@ public class ItemTests
     [Fact]
     public void UsingACoinBagAddsItsCoinsAndTakesOne()
     {
-        MainCity();
+        Frames.MainCity();
         Bag.GMGetItem(CoinBag, 2, false);
         int coins = Player.Coin;
 
@@ -100,7 +88,7 @@ public class ItemTests
     [Fact]
     public void SellingPaysTheSalePriceAndBuyingChargesThePrice()
     {
-        MainCity();
+        Frames.MainCity();
         Bag.GMGetItem(CoinBag, 5, false);
         Player.Coin = 1000;
         int coins = Player.Coin;
@@ -128,7 +116,7 @@ public class ItemTests
     [Fact]
     public void BuyingWithoutEnoughMoneyGivesNothing()
     {
-        MainCity();
+        Frames.MainCity();
         Player.Coin = 50;
         Player.Gold = 0;
         ItemOpTips goods = (ItemOpTips)TipsManager.GetInstance().LoadItemTips(CoinBag);
@@ -145,7 +133,7 @@ public class ItemTests
     [Fact]
     public void SellingCountStaysWithinTheStack()
     {
-        MainCity();
+        Frames.MainCity();
         Bag.GMGetItem(CoinBag, 3, false);
         OpenBag(0, CoinBag);
         Click(Bagui("TipsList0/SellButton"));
@@ -159,7 +147,7 @@ public class ItemTests
     [Fact]
     public void CombiningAndSplittingMaterials()
     {
-        MainCity();
+        Frames.MainCity();
         Bag.GMGetItem(Iron, 4, false);
 
         OpenBag(1, Iron);
@@ -176,7 +164,7 @@ public class ItemTests
     [Fact]
     public void CombineAndSplitShowOnlyForTheSelectedItemThatCan()
     {
-        MainCity();
+        Frames.MainCity();
         Bag.GMGetItem(CoinBag, 1, false);
         Bag.GMGetItem(Iron, 1, false);
         Bag.GMGetItem(Steel, 1, false);
@@ -209,7 +197,7 @@ public class ItemTests
     [Fact]
     public void EquippingAndUnequippingATroopWeapon()
     {
-        MainCity();
+        Frames.MainCity();
         const uint Sword = 34204;
         SelectEquip(0, 0);
         GameObject picker = GameObject.Find("UIRoot/Windows/SelectEquipUI");
@@ -231,7 +219,7 @@ public class ItemTests
     [Fact]
     public void StrengtheningEatsACopyAndStrippingGivesItBack()
     {
-        MainCity();
+        Frames.MainCity();
         Bag.GMGetItem(Armor, 2, false);
         Player.Coin = 1000;
         OpenBag(2, Armor);
@@ -260,7 +248,7 @@ public class ItemTests
     [Fact]
     public void SocketingAGemAddsItsAttackAndClearingGivesItBack()
     {
-        MainCity();
+        Frames.MainCity();
         const uint Sword = 34204, Jade = 2302;
         Bag.GMGetItem(Jade, 2, false);
         OpenBag(2, Sword);
@@ -284,7 +272,7 @@ public class ItemTests
     [Fact]
     public void MeltingTheSelectedQualityGivesItsMaterials()
     {
-        MainCity();
+        Frames.MainCity();
         const uint Sword = 34204, Charm = 34206;
         Bag.GMGetItem(Armor, 1, false);
         Bag.GMGetItem(Charm, 1, false);
@@ -307,7 +295,7 @@ public class ItemTests
     [Fact]
     public void AnHpPropIsUsedOnTheTroopPickedInUsePropUI()
     {
-        MainCity();
+        Frames.MainCity();
         const uint Bandage = 1101;
         Bag.GMGetItem(Bandage, 2, false);
         ArmyProp troop = ArmyDataMgr.Instance().GetArmyList()[0];
@@ -328,7 +316,7 @@ public class ItemTests
     [Fact]
     public void ANewHeroPopsUpItsCardAndADuplicateBecomesTenPieces()
     {
-        MainCity();
+        Frames.MainCity();
         const uint Archer = 42102;
         Bag.GMGetItem(Archer);
         Frames.Run(2);
@@ -343,7 +331,7 @@ public class ItemTests
     [Fact]
     public void ForgingTakesTheFiveInputsAndGivesThePiece()
     {
-        MainCity();
+        Frames.MainCity();
         const uint Leather = 2103, Ruby = 2301, Jade = 2302;
         Bag.GMGetItem(Iron, 2, false);
         Bag.GMGetItem(Leather, 1, false);
@@ -371,7 +359,7 @@ public class ItemTests
     [Fact]
     public void AWeaponOfAnotherProfessionThanTheTroopsHeroIsRefused()
     {
-        MainCity();
+        Frames.MainCity();
         const uint Bow = 34208;
         Bag.GMGetItem(Bow, 1, false);
         SelectEquip(0, 0);
@@ -393,7 +381,7 @@ public class ItemTests
     [Fact]
     public void EachPropKindLandsInItsManager()
     {
-        MainCity();
+        Frames.MainCity();
         const uint Plan = 1104, SkyStone = 1902, Chest = 1107, Key = 2201;
         foreach (uint id in new[] { Plan, SkyStone, Chest })
             Bag.GMGetItem(id, 1, false);
@@ -418,7 +406,7 @@ public class ItemTests
     [Fact]
     public void RestoreReviveMirrorRecipeRelicAndHeroBoxProps()
     {
-        MainCity();
+        Frames.MainCity();
         const uint Elixir = 1103, Herb = 1109, Mirror = 1108, Recipe = 1110, Relic = 1912, HeroBox = 1106, SkyStone = 1902;
         foreach (uint id in new[] { Elixir, Herb, Mirror, Recipe, Relic, HeroBox })
             Bag.GMGetItem(id, 1, false);
@@ -454,7 +442,7 @@ public class ItemTests
     [Fact]
     public void TheEquipmentTabShowsFiftyAPageBestQualityFirst()
     {
-        MainCity();
+        Frames.MainCity();
         const uint Sword = 34204, Charm = 34206;
         Bag.GMGetItem(Armor, 50, false);
         Bag.GMGetItem(Charm, 1, false);
@@ -489,7 +477,7 @@ public class ItemTests
     [Fact]
     public void EachReceivedSpiritPopsUpAndOneIsAttachedToAHero()
     {
-        MainCity();
+        Frames.MainCity();
         const uint Wolf = 51001, Hero = 42101;
         Bag.GMGetItem(Wolf);
         Bag.GMGetItem(Wolf);
@@ -514,7 +502,7 @@ public class ItemTests
     [Fact]
     public void AHeroGoesIntoALogisticsSlotAndBack()
     {
-        MainCity();
+        Frames.MainCity();
         const uint Archer = 42102;
         Bag.GMGetItem(Archer, 1, false);
         System.Func<GameObject> pick = () =>
@@ -545,7 +533,7 @@ public class ItemTests
     [Fact]
     public void TheRefiningPotPicksItsItemFromTheBag()
     {
-        MainCity();
+        Frames.MainCity();
         Bag.GMGetItem(Iron, 2, false);
         UIManager.Instance.ShowWindow(WindowID.RefiningDemonCabinUI, true);
         Frames.Run(2);
@@ -563,7 +551,7 @@ public class ItemTests
     [Fact]
     public void TheInfoCardCodexFormulaAndRewardTipsShowTheirText()
     {
-        MainCity();
+        Frames.MainCity();
         UIManager.Instance.ShowWindow(WindowID.ArmyUI, true);
         Frames.Run(2);
         Click(GameObject.Find("UIRoot/Windows/ArmyUI/PostionAdditionButton"));
