@@ -255,7 +255,7 @@ namespace UnityEngine.UI
         internal void Set(bool value, bool notify)
         {
             if (m_IsOn == value) return;
-            if (!value && m_Group != null && !m_Group.allowSwitchOff && m_Group.toggles.Count(t => t.m_IsOn && t != this) == 0 && m_Group.toggles.Contains(this)) return;
+            if (!value && m_Group != null && !m_Group.allowSwitchOff && m_Group.toggles.Count(t => t.m_IsOn && t != this) == 0 && m_Group.toggles.Contains(this)) { if (notify) onValueChanged.Invoke(true); return; }
             m_IsOn = value;
             if (graphic != null) graphic.gameObject.SetActive(value);
             if (value && m_Group != null) m_Group.NotifyToggleOn(this);
