@@ -265,6 +265,23 @@ public class ArmyTests
     }
 
     [Fact]
+    public void AfterASortTheHeroCardAndItsLevelUpFollowTheFirstListedHero()
+    {
+        Frames.MainCity();
+        ItemDataMgr.Instance().GMGetItem(42102, 1, false);
+        ItemDataMgr.Instance().GMGetItem(42105, 1, false);
+        GameDataMgr.Instance().Soul = 100;
+        Open(WindowID.RoleUI);
+        Click("RoleUI/SortByIntelligenceButton");
+        ItemInfo first = GameObject.Find("UIRoot/Windows/RoleUI/mBagBase/ItemPanel").GetComponentsInChildren<BagItemUI>()[0].GetInfo();
+        Assert.Equal(42105u, first.Id);
+        Assert.Same(first, GameObject.Find("UIRoot/Windows/RoleUI/TipsList0").GetComponent<ItemRoleDevTips>().itemInfo);
+        Click("RoleUI/TipsList0/UpgradeButton");
+        Click("RoleUI/TipsList0/SetRoleAttrTip/DoButton");
+        Assert.Equal(2, (int)first.level);
+    }
+
+    [Fact]
     public void AStrategistBringsItsFormationOnlyOnceAllFiveTroopsCanFight()
     {
         Frames.MainCity();
