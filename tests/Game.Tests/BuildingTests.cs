@@ -476,6 +476,25 @@ public class BuildingTests
     }
 
     [Fact]
+    public void TheYaoPickerShowsItsPutButtonOnlyForAPickedYao()
+    {
+        Frames.MainCity();
+        uint yao = DicDataManager.GetInstance().dic_Lianyaohu.Values.First().NeedYao1ID;
+        UIManager.Instance.ShowWindow(WindowID.RefiningDemonCabinUI, true);
+        Frames.Run(2);
+        Click("UIRoot/Windows/RefiningDemonCabinUI/ItemList0");
+        Assert.Null(GameObject.Find("UIRoot/Windows/SelectSpiritUI/TipsList1/putIntoBtn"));
+        Assert.Null(GameObject.Find("UIRoot/Windows/SelectSpiritUI/putIntoBtn"));
+        Click("UIRoot/Windows/SelectSpiritUI/CloseButton");
+
+        ItemDataMgr.Instance().GMGetItem(yao, 1, false);
+        Click("UIRoot/Windows/RefiningDemonCabinUI/ItemList0");
+        Click("UIRoot/Windows/SelectSpiritUI/TipsList1/putIntoBtn");
+        Assert.Null(GameObject.Find("UIRoot/Windows/SelectSpiritUI"));
+        Assert.Equal(yao, GameObject.Find("UIRoot/Windows/RefiningDemonCabinUI/ItemList0/Icon").GetComponent<ItemUI>().GetInfo().Id);
+    }
+
+    [Fact]
     public void ARefineMakesItsYaoAndRecordsTheFormula()
     {
         Frames.MainCity();

@@ -185,6 +185,27 @@ public class ShopTests
     }
 
     [Fact]
+    public void TheTreasureShopChargesTheSlotTappedLast()
+    {
+        Frames.MainCity();
+        GameDataMgr.Instance().Coin = 1000;
+        UIManager.Instance.ShowWindow(WindowID.TreasureShopUI, true);
+        Frames.Run(2);
+        uint shop = Util.GetNewIdByStateCountyLevel() * 100 + 55;
+        var slots = TreasureShopMgr.Instance().GetItemlistByID(shop).ToList();
+        TreasureItem tapped = slots[9], other = slots[19];
+
+        // A slot, another, then the first again: the tip and the buy follow the last tap.
+        Click("UIRoot/Windows/TreasureShopUI/ShopList/ItemPanel/" + tapped.id);
+        Click("UIRoot/Windows/TreasureShopUI/ShopList/ItemPanel/" + other.id);
+        Click("UIRoot/Windows/TreasureShopUI/ShopList/ItemPanel/" + tapped.id);
+        Click("UIRoot/Windows/TreasureShopUI/TipsList0/BuyButton");
+        Assert.Equal(1000 - tapped.price, GameDataMgr.Instance().Coin);
+        Assert.DoesNotContain(TreasureShopMgr.Instance().GetItemlistByID(shop), i => i.id == tapped.id);
+        Assert.Contains(TreasureShopMgr.Instance().GetItemlistByID(shop), i => i.id == other.id);
+    }
+
+    [Fact]
     public void AnExchangeOfferTradesTheAskedGoodsForTheOffered()
     {
         Frames.MainCity();
