@@ -73,6 +73,33 @@ public class ArmyTests
     }
 
     [Fact]
+    public void ATroopLedByADrawnHeroFightsAManualTurnWithItsOwnSkill()
+    {
+        Frames.MainCity();
+        // The tavern's ten-draw hero leads the front troop in the first hero's place.
+        const uint Marksman = 42112;
+        ItemDataMgr.Instance().GMGetItem(Marksman, 1, false);
+        Open(WindowID.ArmyUI);
+        Click("ArmyUI/ArmyList0");
+        Click("ArmyUI/DetailUI/PostionItemList4");
+        Click("ArmyUI/DetailUI/ItemRoleDevTips/ChangeRoleBtn");
+        Click("SelectRoleUI/TipsList1/OpButton");
+        ItemInfo hero = ArmyDataMgr.Instance().GetArmyList()[0].GetItemInfoByPart(4);
+        Assert.Equal(Marksman, hero.Id);
+
+        // Against the rabbits its turn offers its skill; used, the skill trains that hero.
+        BattleManager battle = ISingleton<BattleManager>.Instance();
+        ISingleton<EnemyDataMgr>.Instance().SetEnemyListByID(901);
+        battle.EnterBattleUI(BattleType.Common);
+        Frames.Until(() => GameObject.Find("UIRoot/Windows/BattleUI/ArmyInfo") != null);
+        Assert.Contains(DicDataManager.GetInstance().dic_Skill[DicDataManager.GetInstance().dic_Hero[Marksman].Skill].Name, Text("UIRoot/Windows/BattleUI/ArmyInfo/SkillPanel1/Name"));
+        Click("BattleUI/ArmyInfo/SkillPanel1/SkillImage");
+        EventSystem.Click(battle.enemyActionList.GetActionList()[0].SlectAttackTarget.gameObject);
+        Frames.Until(() => hero.skill_exp > 0);
+        Assert.Equal(1u, hero.skill_exp);
+    }
+
+    [Fact]
     public void ATroopsWeaponIsUnequippedFromItsSlotCard()
     {
         Frames.MainCity();
