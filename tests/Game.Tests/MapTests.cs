@@ -351,8 +351,10 @@ public class MapTests
         Assert.Equal(46u, ListUI.GetMapID(ListUI.GetCurPos()));
     }
 
+    // The foes are wounded first: a fair fight may go either way.
     static void WinTheFight()
     {
+        foreach (BaseAction enemy in ISingleton<BattleManager>.Instance().enemyActionList.GetActionList()) enemy.OnChangeHp(-(enemy.Hp - 1));
         EventSystem.Click(GameObject.Find(Battle + "/AutoButton"));
         Frames.Until(() => ISingleton<BattleManager>.Instance().IsOver);
         EventSystem.Click(GameObject.Find(Battle + "/Victory/CloseButton"));

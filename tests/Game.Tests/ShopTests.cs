@@ -225,6 +225,14 @@ public class ShopTests
         Assert.Equal(2, BarMgr.Instance().GetTimes(BarType.Coin));
     }
 
+    // A paid diamond draw asks for diamonds, unless a draw has given its tickets: then it takes one.
+    static void PaidDiamondDraw(string button)
+    {
+        bool tickets = Count(DicDataManager.GetInstance().dic_Bar[3].ItemPrice) > 0;
+        Click(button);
+        if (!tickets) Click("UIRoot/Top/Msgbox/OkButton");
+    }
+
     [Fact]
     public void TheTenthDiamondDrawGivesAPoolHero()
     {
@@ -233,11 +241,7 @@ public class ShopTests
         OpenFromCity(WindowID.BarUI);
         string button = "UIRoot/Windows/BarUI/BarItemGold/BarOneItem/LotteryButton";
         Click(button);   // today's free draw
-        for (int i = 1; i < 9; i++)
-        {
-            Click(button);
-            Click("UIRoot/Top/Msgbox/OkButton");
-        }
+        for (int i = 1; i < 9; i++) PaidDiamondDraw(button);
         Assert.Equal(9, BarMgr.Instance().GetTimes(BarType.Gold));
         Assert.Contains("必得", GameObject.Find("UIRoot/Windows/BarUI/BarItemGold/BarOneItem/TimesText").GetComponent<Text>().text);
 
@@ -245,8 +249,7 @@ public class ShopTests
         // A hero already held comes as ten of its pieces.
         Func<uint, int> heroWorth = id => Count(id) * 10 + Count(id + 20000);
         int[] before = pool.Select(heroWorth).ToArray();
-        Click(button);
-        Click("UIRoot/Top/Msgbox/OkButton");
+        PaidDiamondDraw(button);
         Assert.Equal(0, BarMgr.Instance().GetTimes(BarType.Gold));
         Assert.Contains(pool.Select((id, i) => heroWorth(id) - before[i]), d => d == 10);
     }
