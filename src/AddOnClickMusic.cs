@@ -19,6 +19,7 @@ public class AddOnClickMusic : MonoBehaviour
 			{
 				c = item.gameObject.AddComponent<BtnOnClickSound>(); 
 			}
+			item.onClick.RemoveListener(c.PlaySound);
 			item.onClick.AddListener(c.PlaySound);
 		}
 
@@ -30,6 +31,7 @@ public class AddOnClickMusic : MonoBehaviour
 			{
 				c = item.gameObject.AddComponent<BtnOnClickSound>(); 
 			}
+			item.onValueChanged.RemoveListener(c.PlaySound);
 			item.onValueChanged.AddListener(c.PlaySound);
 		}
 	}
