@@ -44,6 +44,7 @@ public class ArmyItem : MonoBehaviour
             int mpValue = (int)prop.GetMp();
             ItemInfo info = prop.GetItemInfoByPart(4);
             item.gameObject.SetActive(true);
+            Bg.gameObject.SetActive(false);
             item.SetData(info);
             item.SetProfe((ProfeType)(int)prop.GetSubType());
             AttrPanel.SetActive(true);

@@ -26,6 +26,7 @@ public class BarracksItem : MonoBehaviour
         {
             ItemInfo info = prop.GetItemInfoByPart((int)EquipPart.PART_Weapon);
             item.gameObject.SetActive(true);
+            Bg.gameObject.SetActive(false);
             item.SetData(info);
             AttrPanel.SetActive(true);
             Hp.text = System.Math.Round(prop.HpPercent, 3) * 100 + "%";

@@ -40,6 +40,7 @@ public class LeaderItem : MonoBehaviour
         {
             ItemInfo info = prop.GetItemInfoByPart(4);
             item.gameObject.SetActive(true);
+            Bg.gameObject.SetActive(false);
             item.SetData(info);
             hpValue = info.GetAttrValueByID(2103u);
             LeaderName.text = DicDataManager.GetInstance().dic_Item[info.Id].Name;

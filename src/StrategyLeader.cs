@@ -28,6 +28,7 @@ public class StrategyLeader : MonoBehaviour {
         {
             var leader = thisArmy.GetItemInfoByPart((int)EquipmentType.MainRole);
             item.gameObject.SetActive(true);
+            Bg.gameObject.SetActive(false);
             item.SetData(leader);
 
             LeaderName.text = DicDataManager.GetInstance().dic_Item[leader.Id].Name;
