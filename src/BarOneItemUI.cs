@@ -130,7 +130,6 @@ public class BarOneItemUI : MonoBehaviour
 
             if (remain <= 0)
             {
-                ISingleton<BarMgr>.Instance().SetLastUpdate(mType);
                 OneMoneyUI.gameObject.SetActive(false);
                 ItemIcon.SetActive(false);
                 DurTime.text = "本次免费";
