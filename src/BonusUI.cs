@@ -127,7 +127,11 @@ public class BonusUI : MonoBehaviour {
         if (id == 0)
         {
             ZhenXingBonus[0].text = "无";
-            ZhenXingBonus[1].gameObject.SetActive(false);
+            ZhenXingBonus[0].gameObject.SetActive(true);
+            for (int i = 1; i < ZhenXingBonus.Length; i++)
+            {
+                ZhenXingBonus[i].gameObject.SetActive(false);
+            }
         }
         else
         {
