@@ -98,7 +98,7 @@ public class BuffReceiveChecking : MonoBehaviour
 
     private void BuffListCheck()
     {
-        for (int i = 0; i < BuffList.Count; i++)
+        for (int i = BuffList.Count - 1; i >= 0; i--)
         {
             if (ISingleton<BattleManager>.Instance().BattleTime < BuffList[i].StartTime - BuffList[i].ContinueTime)
             {
