@@ -155,9 +155,9 @@ public class DakMgr : ISingleton<DakMgr>
 	public uint GetNextDak(uint id)
 	{
 		int indexUnlockDak = GetIndexUnlockDak(id);
-		// With the keys above and id 3 the result is 5117. It is 0 when the index equals the last
-		// index of AllDakList, and 1 when the key is the last unlocked one.
-		if (indexUnlockDak == AllDakList.Count - 1)
+		// With the keys above and id 3 the result is 5117. It is 0 when id is the last configured
+		// map, and 1 when the key is the last unlocked one.
+		if (GetIndexCurDak(id) == AllDakList.Count - 1)
 		{
 			return 0u;
 		}
