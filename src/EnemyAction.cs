@@ -140,12 +140,12 @@ public class EnemyAction : BaseAction
             {
                 for (int j = 0; j < postlist[i]; j++)
                 {
-                    RangeList.Add(postlist[i]);
+                    RangeList.Add(i);
                 }
             }
             int r = RangeList[Random.Range(0, RangeList.Count)];
 
-            return list[Util.GetIndexByPos(list, GetArmyPotion(str_list, r))];
+            return list[r];
         }
         else
         {
