@@ -278,7 +278,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
                 newProp.SetQuality(quality);
                 EnemyList.Add(newProp);
             }
-            SetEnemyBaseAttr();
+            SetEnemyBaseAttr_YuanZheng(uiLevelID);
         }
         else  //没有随从就随机
         {
@@ -304,7 +304,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
                 newProp.SetQuality(quality);
                 EnemyList.Add(newProp);
             }
-            SetEnemyBaseAttr();
+            SetEnemyBaseAttr_YuanZheng(uiLevelID);
         }
     }
 
@@ -340,7 +340,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
             newProp.SetQuality(quality);
             EnemyList.Add(newProp);
         }
-        SetEnemyBaseAttr();
+        SetEnemyBaseAttr_YuanZheng(uiLevelID);
     }
 
     public void SetEnemyListByExpedition(int enemylevel, string[] Enmeys)
@@ -360,7 +360,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
         {
             oppid = uint.Parse(Enmeys[i]);
             EnemyProp newProp = new EnemyProp(oppid, i);
-            quality = dic_Enemys[oppid].Rare;
+            quality = GetEnemyQuality(dic_Enemys[oppid].Rare);
             newProp.SetSkill1(dic_Enemys[oppid].Skill);
             newProp.SetPostion(i);
             newProp.SetLevel(uiLevelID);
@@ -393,7 +393,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
         {
             oppid = uint.Parse(strIds[i]);
             EnemyProp newProp = new EnemyProp(oppid, i);
-            quality = dic_Enemys[oppid].Rare;
+            quality = GetEnemyQuality(dic_Enemys[oppid].Rare);
             newProp.SetSkill1(dic_Enemys[oppid].Skill);
             newProp.SetPostion(i);
             newProp.SetLevel(uiLevelID);
@@ -403,7 +403,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
             newProp.SetQuality(quality);
             EnemyList.Add(newProp);
         }
-        SetEnemyBaseAttr();
+        SetEnemyBaseAttr_YuanZheng(uiLevelID);
     }
 
     public void SetEnemyListByID( uint road)
@@ -453,7 +453,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
             EnemyList.Add(newProp);
         }
 
-        SetEnemyBaseAttr();
+        SetEnemyBaseAttr_YuanZheng(uiLevelID);
     }
 
     public void SetEnemyListByHeroTower()
@@ -555,7 +555,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
                 newProp.SetQuality(quality);
                 EnemyList.Add(newProp);
             }
-            SetEnemyBaseAttr();
+            SetEnemyBaseAttr_YuanZheng(uiLevelID);
         }
         else  //没有随从就随机
         {
@@ -586,7 +586,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
                 newProp.SetQuality(quality);
                 EnemyList.Add(newProp);
             }
-            SetEnemyBaseAttr();
+            SetEnemyBaseAttr_YuanZheng(uiLevelID);
         }
     }
     public void SetEnemyListByFieldRole()
@@ -644,6 +644,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
                 //放到中阵
                 if (i == 2)
                 {
+                     enemyID = centerEnemy.ID;
                      newProp = new EnemyProp(enemyID, i, TaskKillType.FileBoss);
                 }
                 else
@@ -664,7 +665,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
             }
 
         }    
-        SetEnemyBaseAttr();
+        SetEnemyBaseAttr_YuanZheng(uiLevelID);
     }
 
     public void SetEnemyListByChengChi()
@@ -696,7 +697,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
             EnemyList.Add(newProp);
             
         }
-        SetEnemyBaseAttr();
+        SetEnemyBaseAttr_YuanZheng(uiLevelID);
 
     }
 
