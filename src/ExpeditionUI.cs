@@ -104,7 +104,7 @@ public class ExpeditionUI : UIWndBase {
         Text text = GetDailyAwardBtn.transform.GetChild(0).GetComponent<Text>();
         if (getAwardTime.Date != time.Date)
         {
-            GetDailyAwardBtn.interactable = true;
+            GetDailyAwardBtn.interactable = !ISingleton<ActivityMgr>.Instance().IsChangeTime;
             image.sprite = ResourceManager.LoadSprite("button_103");
             text.text = "领取";
         }
