@@ -22,10 +22,11 @@ public class FixedTimeUpdateUI : UIWndBase
 
             if (CountDownTime != null)
             {
+                uint lastTime = time;
                 time = GetCountDownNextHour(updateTime);
                 CountDownTime.text = timeDec + CommonMethod_Time.GetCountTimeForLeftTimeUint(time, FormatType.hour_min_sec);
 
-                if (time == 0)
+                if (time == 0 || (lastTime != 0 && time > lastTime))
                 {
                     FixedUpdateUI();
                 }
