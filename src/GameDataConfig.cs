@@ -963,7 +963,7 @@ public class GameDataConfig : ISingleton<GameDataConfig>
         }
         if (path.Equals(PropShopPath + CheckIsLogin()))
         {
-            string json = JsonMapper.ToJson(ISingleton<ExpeditionMgr>.Instance());
+            string json = JsonMapper.ToJson(ISingleton<PropShopMgr>.Instance());
             WriteData(PropShopPath + CheckIsLogin(), json);
             return json;
         }
