@@ -200,7 +200,7 @@ public class GameDataMgr : ISingleton<GameDataMgr>
                     }
                     else
                     {
-                        UIManager.Instance.ShowMessageBox(string.Format("是否花费{0}钻石", System.Math.Abs(num)), MessageBoxType.Cancle_OK, CostGlodMessage);
+                        UIManager.Instance.ShowMessageBox(string.Format("是否花费{0}钻石", System.Math.Abs(num)), MessageBoxType.Cancle_OK, evt => { Mnum = num; this.CostMoneyCallBack = costCallBack; CostGlodMessage(evt); });
                     }
                     return;
                 }
