@@ -109,7 +109,8 @@ public class GameManager : MonoBehaviour
             for (int i = 0; i < infos.Length; i++)
             {
                 string[] ss = infos[i].Split('|');
-                if (int.Parse(ss[0]) == curPlatformCode)
+                int platformCode;
+                if (int.TryParse(ss[0], out platformCode) && platformCode == curPlatformCode)
                 {
                     if (ss.Length >= 2)
                     {
@@ -485,6 +486,7 @@ public class GameManager : MonoBehaviour
         string web_diff_file = www.text;
 
         UpdateInfo info = Util.GetUpdateInfo(web_diff_file, local_diff_files);
+        local_diff_files = web_diff_file.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
         bRestartApp = info.bRestart;
         if (info.totalSize > 0)
         {
@@ -547,7 +549,7 @@ public class GameManager : MonoBehaviour
     string RandomWebEnd()
     {
        
-        return "?v=" + System.DateTime.Now.ToString("yyyymmddhhmmss");
+        return "?v=" + System.DateTime.Now.ToString("yyyyMMddHHmmss");
     }
 
     void OnSureUpdateClick(MessageBoxEvent evt)
