@@ -43,8 +43,9 @@ public class HouQinItem : MonoBehaviour
         if (Time.frameCount % 20== 0 && isupdate)
         {
             
-            cur_time = updatetime - (uint)TimeSynchMgr.GetInstance().GetCurSecond();
-            if (last_time != cur_time)
+            uint now = (uint)TimeSynchMgr.GetInstance().GetCurSecond();
+            cur_time = updatetime > now ? updatetime - now : 0;
+            if (last_time != cur_time || cur_time == 0)
             {
                 last_time = cur_time;
                 showTime = CommonMethod_Time.GetCountTimeForLeftTimeUint(cur_time, FormatType.hour_min_sec);
