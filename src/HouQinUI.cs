@@ -51,7 +51,8 @@ public class HouQinUI : UIWndBase
         if (Time.frameCount % 20== 0 && isupdate)
         {
             
-            cur_time = updatetime - (uint)TimeSynchMgr.GetInstance().GetCurSecond();
+            uint now = (uint)TimeSynchMgr.GetInstance().GetCurSecond();
+            cur_time = now >= updatetime ? 0 : updatetime - now;
             if (last_time != cur_time)
             {
                 last_time = cur_time;
@@ -62,7 +63,8 @@ public class HouQinUI : UIWndBase
                 {
                     UpdateHouQinAttrValue();
                     UpdateHouQinUI();
-                    updatetime += durTime;
+                    while (updatetime <= now)
+                        updatetime += durTime;
                 }
             }
         }
