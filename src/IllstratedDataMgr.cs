@@ -190,7 +190,7 @@ public class IllstratedDataMgr : ISingleton<IllstratedDataMgr>
         int count = 0;
         foreach (KeyValuePair<uint, Jiban> kv in DicDataManager.GetInstance().dic_Jiban)
         {
-            if (IsHaveAllArmy(kv.Value.Name) && kv.Value.Type == showtype)
+            if (IsHaveAllArmy(kv.Value.Name) && kv.Value.ShowType == showtype)
             {
                 count++;
             }
@@ -261,7 +261,7 @@ public class IllstratedDataMgr : ISingleton<IllstratedDataMgr>
         string[] armyId = jiban.Name.Split(AppConst.GameFenHao);
         string[] mJibanQuality = jiban.Quality.Split(AppConst.GameFenHao);
         int curQuality = JiBanCurQualit(jiban);
-        for (int i = curQuality; i < mJibanQuality.Length; i++)
+        for (int i = JiBanCurQualityIndex(mJibanQuality, curQuality) + 1; i < mJibanQuality.Length; i++)
         {
             bool flag = true;
             for (int j = 0; j < armyId.Length; j++)
@@ -295,6 +295,18 @@ public class IllstratedDataMgr : ISingleton<IllstratedDataMgr>
             }
         }
         return 1;
+    }
+
+    private int JiBanCurQualityIndex(string[] qualityArray, int curQuality)
+    {
+        for (int i = 0; i < qualityArray.Length; i++)
+        {
+            if (curQuality == int.Parse(qualityArray[i]))
+            {
+                return i;
+            }
+        }
+        return -1;
     }
 
     private uint JiBanCurLevel(Jiban jiban)
@@ -369,6 +381,8 @@ public class IllstratedDataMgr : ISingleton<IllstratedDataMgr>
                     else
                     {
                         data.HadAllArmy = true;   //直接设 BaseID1 BaseID2 由于ID从21开始  从AttrConfig去数据减掉了2101
+                        data.CurLevelMulti = levelMulti;
+                        data.CurQualityMulti = qualityMulti;
                         if (jiban.BaseID1 - 2101 == jiban.BaseID2 - 2101)     //如果是相同属性则 将等级和品质加成相加
                         {
                             data.JiBanAddAttrValue[jiban.BaseID1 - 2101] = GetLevelAddValue(jiban, data, AddType.Level) + GetLevelAddValue(jiban, data, AddType.Quality);
@@ -452,7 +466,7 @@ public class IllstratedDataMgr : ISingleton<IllstratedDataMgr>
         int value = 0;
         foreach (KeyValuePair<uint, Jiban> kv in DicDataManager.GetInstance().dic_Jiban)
         {
-            if (kv.Value.Name.Contains(armyID.ToString()))
+            if (System.Array.IndexOf(kv.Value.Name.Split(AppConst.GameFenHao), armyID.ToString()) >= 0)
             {
                 foreach (JiBanAdditionData data in JiBanAddData)
                 {
