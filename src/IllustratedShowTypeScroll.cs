@@ -120,7 +120,7 @@ public class IllsratedShowTypeScroll : MonoBehaviour
             case ItemType.Role:
                 foreach (KeyValuePair<uint, Hero> kv in DicDataManager.GetInstance().dic_Hero)
                 {
-                    if (kv.Value.ShowType > 0 && kv.Value.ShowType != typeNum)
+                    if (kv.Value.ShowType > 0 && !itemList.Contains(kv.Value.ShowType))
                     {
                         itemList.Add(kv.Value.ShowType);
                         typeNum = kv.Value.ShowType;
@@ -131,7 +131,7 @@ public class IllsratedShowTypeScroll : MonoBehaviour
             case ItemType.Enemy:
                 foreach (KeyValuePair<uint, Enemy> kv in DicDataManager.GetInstance().dic_Enemy)
                 {
-                    if (kv.Value.ShowType > 0 && kv.Value.ShowType != typeNum)
+                    if (kv.Value.ShowType > 0 && !itemList.Contains(kv.Value.ShowType))
                     {
                         itemList.Add(kv.Value.ShowType);
                         typeNum = kv.Value.ShowType;
@@ -142,7 +142,7 @@ public class IllsratedShowTypeScroll : MonoBehaviour
             case ItemType.Equip:
                 foreach (KeyValuePair<uint, Equip> kv in DicDataManager.GetInstance().dic_Equip)
                 {
-                    if (kv.Value.ShowType > 0 && kv.Value.ShowType != typeNum)
+                    if (kv.Value.ShowType > 0 && !itemList.Contains(kv.Value.ShowType))
                     {
                         itemList.Add(kv.Value.ShowType);
                         typeNum = kv.Value.ShowType;
@@ -153,7 +153,7 @@ public class IllsratedShowTypeScroll : MonoBehaviour
             case ItemType.Formula:
                 foreach (KeyValuePair<uint, Lianyaohu> kv in DicDataManager.GetInstance().dic_Lianyaohu)
                 {
-                    if (kv.Value.ShowType > 0 && kv.Value.ShowType != typeNum)
+                    if (kv.Value.ShowType > 0 && !itemList.Contains(kv.Value.ShowType))
                     {
                         itemList.Add(kv.Value.ShowType);
                         typeNum = kv.Value.ShowType;
@@ -164,7 +164,7 @@ public class IllsratedShowTypeScroll : MonoBehaviour
             case ItemType.JiBan:
                 foreach (KeyValuePair<uint, Jiban> kv in DicDataManager.GetInstance().dic_Jiban)
                 {
-                    if (kv.Value.ShowType > 0 && kv.Value.ShowType != typeNum)
+                    if (kv.Value.ShowType > 0 && !itemList.Contains(kv.Value.ShowType))
                     {
                         itemList.Add(kv.Value.ShowType);
                         typeNum = kv.Value.ShowType;
