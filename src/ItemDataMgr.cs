@@ -806,7 +806,10 @@ public class ItemDataMgr :ISingleton<ItemDataMgr>
         ArmyDataMgr.Instance().UpDateArmyData();
         if (UIManager.Instance.CurShowWnd.preWndID == WindowID.ArmyUI || UIManager.Instance.CurShowWnd.wndID == WindowID.ArmyUI)
         {
-            UIManager.Instance.SendMsg(WindowID.ArmyUI, WindowMsgID.UpdateItemUI, (int)curHostInfo.package_pos.x);
+            if (curHostInfo != null)
+            {
+                UIManager.Instance.SendMsg(WindowID.ArmyUI, WindowMsgID.UpdateItemUI, (int)curHostInfo.package_pos.x);
+            }
         }
         else if (UIManager.Instance.CurShowWnd.wndID == WindowID.SelectSpiritUI)
         {
