@@ -84,7 +84,7 @@ public class ItemEquipDevTips : ItemEquipTips {
             btnname2 = "分解";
             call1 = OnClickSellButton;
             call2 = OnClickSplite;
-            SellButton.gameObject.SetActive(ItemData.CanSale);
+            if (SellButton != null) SellButton.gameObject.SetActive(ItemData.CanSale);
         }
         else if (packageType == PackageType.PackageType_Equip)
         {		
@@ -94,7 +94,7 @@ public class ItemEquipDevTips : ItemEquipTips {
             btnname2 = "卸下";
             call1 = OnClickChangeEquip;
             call2 = OnClickUnLoadEquip;
-            SellButton.gameObject.SetActive(true);
+            if (SellButton != null) SellButton.gameObject.SetActive(true);
 		}
         if (SellButton != null)
         {
