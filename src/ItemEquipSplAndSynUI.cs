@@ -113,6 +113,12 @@ public class ItemEquipSplAndSynUI : UIWndBase
         if (itemInfo.SynthesisLevel >= equipSyn.Level)
         {
             addLevel = "已是最高等级";
+            TotalAttr1Value.text = Util.SetTextColor((Util.GetAddValuebySynthesisLevel(itemInfo.GetAttrValueByID(itemInfo.EquipAttrList[0].id), itemInfo.EquipAttrList[0].id, (int)equipSyn.Level)
+                + itemInfo.GetAttrValueByID(itemInfo.EquipAttrList[0].id)).ToString(), Quality.Quality_Green);
+            TotalAttr2Value.text = Util.SetTextColor((Util.GetAddValuebySynthesisLevel(itemInfo.GetAttrValueByID(itemInfo.EquipAttrList[1].id), itemInfo.EquipAttrList[1].id, (int)equipSyn.Level)
+                + itemInfo.GetAttrValueByID(itemInfo.EquipAttrList[1].id)).ToString(), Quality.Quality_Green);
+            TotalAttr3Value.text = Util.SetTextColor((Util.GetAddValuebySynthesisLevel(itemInfo.GetAttrValueByID(itemInfo.EquipAttrList[2].id), itemInfo.EquipAttrList[2].id, (int)equipSyn.Level)
+                + itemInfo.GetAttrValueByID(itemInfo.EquipAttrList[2].id)).ToString(), Quality.Quality_Green);
         }
         else
         {
