@@ -94,6 +94,7 @@ public class ItemUI : MonoBehaviour
             SynthesLevel.gameObject.SetActive(false);
         }
         HideJunJiChu();
+        HideBaobaoUI();
         HideRedTips();
 	}
 
