@@ -44,6 +44,7 @@ public class LongPressOrClickEventTrigger : UIBehaviour ,IPointerDownHandler,IPo
         Util.LogBrarano("OnPointerDown");
         timePressStarted = Time.time;
         isPointerDown = true;
+        isLongPress = false;
     }
 
     //鼠标抬起
