@@ -26,6 +26,7 @@ public class MapSkillLeader : MonoBehaviour {
         if (mProp.IsHaveMainRole())
         {
             item.gameObject.SetActive(true);
+            Bg.gameObject.SetActive(false);
             ItemInfo mItemInfo = mProp.GetItemInfoByPart(4);
             item.SetData(mItemInfo);
             LeaderName.text = DicDataManager.GetInstance().dic_Item[mItemInfo.Id].Name;
@@ -36,6 +37,7 @@ public class MapSkillLeader : MonoBehaviour {
             item.gameObject.SetActive(false);
             Bg.gameObject.SetActive(true);
             LeaderName.text = "无";
+            jumshi = 0f;
         }
 			
 		Strategy.text = ISingleton<GameDataMgr>.Instance().Strategy + "/" + (jumshi + 100f); 
