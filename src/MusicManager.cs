@@ -172,6 +172,10 @@ public class MusicManager : MonoBehaviour
         else if (soundData.change == (uint)SoundChangeType.AddPlayer)//添加播放器
         {
             AudioClip audioClip = Get(soundData.effectPath);
+            if (audioClip == null)
+            {
+                return;
+            }
             // AddPlayer rows get their own source per call so they overlap freely; the source is
             // destroyed after one clip length.
             AudioSource audioSource = gameObject.AddComponent<AudioSource>();//创建一个新播放器
