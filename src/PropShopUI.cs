@@ -33,7 +33,7 @@ public class PropShopUI : UIWndBase
         DateTime curTime = TimeSynchMgr.GetInstance().GetCurTime();
         DateTime lastGetTime = ISingleton < PropShopMgr>.Instance().LastGetTreasureMapTime;
 
-        if (lastGetTime.Day != curTime.Day)
+        if (lastGetTime.Date != curTime.Date)
         {
             ISingleton<PropShopMgr>.Instance().ResetCanGetNumToday();
         }
