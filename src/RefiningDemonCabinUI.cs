@@ -123,6 +123,7 @@ public class RefiningDemonCabinUI : UIWndBase
                     else
                     {
                         NextAttrTexts[i].gameObject.SetActive(true);
+                        NextLevelText.gameObject.SetActive(true);
                         NextAttrTexts[i].text = Util.SetTextColor("+" + itemIcon[0].GetInfo().EquipAttrList[i].attrValue / itemIcon[0].GetInfo().level, Quality.Quality_Green);
                     }
                 }
