@@ -113,7 +113,7 @@ public class SetRoleAttrTip : MonoBehaviour
                 color = "4ed77e";
                 DoButton.interactable = true;
             }
-            if (nvWaInfo != null) HaveNvWaShiNum.text = Util.SetTextColor(nvWaInfo.num.ToString(), Quality.Quality_Green);
+            HaveNvWaShiNum.text = Util.SetTextColor((nvWaInfo != null ? nvWaInfo.num : 0).ToString(), Quality.Quality_Green);
             CostNvWoShiNum.text = Util.SetTextColor(costNvwo.ToString(), color);
             TipText.text = "碎片不足可用女娲石碎片代替";
             foreach (var item in Others)
