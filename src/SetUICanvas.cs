@@ -31,10 +31,10 @@ public class SetUICanvas : MonoBehaviour {
         m_canvas.sortingOrder = SortingOrder==0? m_canvasSortingOrder: SortingOrder;
         m_graphicRaycaster.ignoreReversedGraphics = true;
         m_graphicRaycaster.blockingObjects = GraphicRaycaster.BlockingObjects.None;
-        // The fields keep the arguments exactly as passed, not the values that were resolved
-        // above.
-        m_canvasSortingOrder = SortingOrder;
-        m_canvasSoringLayer = SoringLayer;
+        // The fields keep the values that were resolved above, not the arguments exactly as
+        // passed.
+        m_canvasSortingOrder = SortingOrder==0? m_canvasSortingOrder: SortingOrder;
+        m_canvasSoringLayer = SoringLayer=="Default"? m_canvasSoringLayer: SoringLayer;
     }
     public void Revover(int SortingOrder = 0, String SoringLayer = "Default")
     {
