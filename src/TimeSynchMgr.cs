@@ -91,7 +91,7 @@ public class TimeSynchMgr
             {
                 if (span.Hours == Int32.Parse(min[0]) && span.Minutes >= Int32.Parse(min[1]))
                 {
-                    if (span.Hours < Int32.Parse(max[0]) || (span.Hours == Int32.Parse(max[0]) && span.Minutes <= Int32.Parse(max[1])))
+                    if (span.Hours < Int32.Parse(max[0]) || (span.Hours == Int32.Parse(max[0]) && span.Minutes < Int32.Parse(max[1])))
                     {
                         return true;
                     }
