@@ -26,5 +26,9 @@ public class TreasureItemUI : MonoBehaviour
             Hight.gameObject.SetActive(true);
             UIManager.Instance.SendMsg(WindowID.TreasureShopUI, WindowMsgID.ChageBagItemToggle, mItem);
         }
+        else
+        {
+            Hight.gameObject.SetActive(false);
+        }
     }
 }
