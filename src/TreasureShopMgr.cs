@@ -81,7 +81,7 @@ public class TreasureShopMgr :ISingleton<TreasureShopMgr>
             TreasureItem item =new TreasureItem();
             item.id = i + 1;
             item.eType = (uint)UnityEngine.Random.Range(1, 12);
-            item.price = UnityEngine.Random.Range(data.PriceMin, data.PriceMax);
+            item.price = UnityEngine.Random.Range(data.PriceMin, data.PriceMax + 1);
             item.shopID = shop;
             Update.ItemList.Add(item);
         }
