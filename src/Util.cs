@@ -98,6 +98,10 @@ public class Util
         get
         {
             string tmp = "SSSG".ToLower();
+            if (Application.platform == RuntimePlatform.IPhonePlayer)
+            {
+                return Application.persistentDataPath + "/" + tmp + "/" + GetPlatformFolder() + "/";
+            }
             if (Application.isMobilePlatform)
             {
                 return "/data/data/" + Application.bundleIdentifier + "/files/" + tmp + "/" + GetPlatformFolder() + "/";
@@ -469,7 +473,7 @@ public class Util
     /// </summary>
     public static bool IsSuccess(int rate)
     {
-        int npi = UnityEngine.Random.Range(1, 100);
+        int npi = UnityEngine.Random.Range(1, 101);
         if (rate >= npi)
         {
             return true;
@@ -493,7 +497,7 @@ public class Util
             {
                 if (text.Substring(i, 8) == "<color=#")
                 {
-                    i += 14;
+                    i += 15;
                     continue;
                 }
                 if (text.Substring(i, 8) == "</color>")
@@ -527,11 +531,11 @@ public class Util
     /// </summary>
     public static string SetTextColor(string text, Quality colorType)
     {
-        string color = "fffff";
+        string color = "ffffff";
         switch (colorType)
         {
             case Quality.Quality_White:
-                color = "fffff";
+                color = "ffffff";
                 break;
             case Quality.Quality_Green:
                 color = "b4ff32";
@@ -551,7 +555,7 @@ public class Util
                 break;
 
             default:
-                color = "fffff";
+                color = "ffffff";
                 break;
         }
         return SetTextColor(text, color);
@@ -738,7 +742,7 @@ public class Util
         string[] diffs = content.Split('\n');
 		string server = GetWebURL();
         System.DateTime now = System.DateTime.Now;
-        string time = now.ToString("yyyymmddhhmmss");
+        string time = now.ToString("yyyyMMddHHmmss");
 
         string[] udpateInfo = GetRealUpdateInfo(diffs, localdiff);
 
