@@ -16,6 +16,7 @@ public class WordItem : MonoBehaviour {
 		GetComponent<Image>().sprite = ResourceManager.LoadSprite("zhou" + name);
 		mState = state;
 		mButton = GetComponent<Button>();
+		mButton.onClick.RemoveListener(OnClickShowStateButton);
 		mButton.onClick.AddListener(OnClickShowStateButton);
 
 		if (ISingleton<FuBenMgr>.Instance().IsUnLockState(state))
