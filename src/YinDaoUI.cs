@@ -75,7 +75,7 @@ public class YinDaoUI : UIWndBase
         }
 
         YinDaoPanel.anchoredPosition = new Vector3(data.PostionX, data.PostionY, 0);
-        TipsText.GetComponent<RectTransform>().anchoredPosition = new Vector3(40, data.PostionX, 0);
+        TipsText.GetComponent<RectTransform>().anchoredPosition = new Vector3(40, data.PostionY, 0);
 
         Dec.text = DicDataManager.GetInstance().dic_Information[data.DesID].TEXT;
 
