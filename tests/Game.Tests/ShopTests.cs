@@ -62,6 +62,8 @@ public class ShopTests
         ClickIn<ItemBuyTips>("SureButton");
         Assert.Contains("钻石", MessageBoxText());
         Assert.Equal(100, GameDataMgr.Instance().Gold);
+        // Coins won while the box waits leave the price to confirm as it was.
+        GameDataMgr.Instance().AddMoneyByType(MoneyType.MoneyType_Coin, 50);
 
         Click("UIRoot/Top/Msgbox/OkButton");
         Assert.Equal(100 - first.Price, GameDataMgr.Instance().Gold);
@@ -129,6 +131,14 @@ public class ShopTests
         UIManager.Instance.CloseWindow(WindowID.PropShopUI);
 
         AppConst.ServerTime += 86400;
+        OpenPropShop();
+        Assert.Equal(row.Num, PropShopMgr.Instance().GetSellItemData((uint)row.Sell).NoBeSoldNum);
+
+        // A year later falls on the same day of the month.
+        BuyAllAllowed();
+        UIManager.Instance.CloseWindow(WindowID.PropShopUI);
+        DateTime now = TimeSynchMgr.GetInstance().GetCurTime();
+        AppConst.ServerTime += (int)(now.AddYears(1) - now).TotalSeconds;
         OpenPropShop();
         Assert.Equal(row.Num, PropShopMgr.Instance().GetSellItemData((uint)row.Sell).NoBeSoldNum);
     }
@@ -242,6 +252,7 @@ public class ShopTests
         Application.targetFrameRate = 1;
         try { Frames.Run(321); } finally { Application.targetFrameRate = 0; }
         Assert.Contains("本次免费", GameObject.Find("UIRoot/Windows/BarUI/BarItemCoin/BarOneItem/DurTime").GetComponent<Text>().text);
+        Assert.True(BarMgr.Instance().IsFree(BarType.Coin));
         Click("UIRoot/Windows/BarUI/BarItemCoin/BarOneItem/LotteryButton");
         Assert.Equal(2, BarMgr.Instance().GetTimes(BarType.Coin));
     }
