@@ -341,7 +341,7 @@ public class ArmyTests
         Assert.Contains(bond.Title, shown.JiBanName.text);
     }
 
-    // The rules the jobs rest on.
+    // Refusals and fallbacks: levelling, ascending, ranks, slots and star-ups.
 
     [Fact]
     public void WithoutEnoughSoulOrPiecesTheHeroCannotLevelOrAscend()
