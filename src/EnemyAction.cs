@@ -176,18 +176,6 @@ public class EnemyAction : BaseAction
 
         return null;
     }
-    private int GetArmyPotion(string[] list, int range)
-    {
-        for (int i = 0; i < list.Length; i++)
-        {
-            if (int.Parse(list[i]) == range)
-            {
-                Util.LogBrarano("选中的目标位置: " + i);
-                return i;
-            }
-        }
-        return 0;
-    }
     public override void ActioOnDeath()
     {
         base.ActioOnDeath();

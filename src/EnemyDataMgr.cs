@@ -203,28 +203,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
         return listEnemys;
     }
 
-    private void SetEnemyBaseAttr()
-    {
-        Dictionary<uint, Enemy> dic_Enemys = DicDataManager.GetInstance().dic_Enemy;
-
-        uint uiLevelID = GetEnemyLevel(ISingleton<PlayerMapMgr>.Instance().MapState, ISingleton<PlayerMapMgr>.Instance().MapCounty);
-        EnemyLevel el = DicDataManager.GetInstance().dic_EnemyLevel[uiLevelID];
-
-        int quality = 0;
-        Advanced ad;
-        //设置怪物每个属性
-        foreach (EnemyProp var in EnemyList)
-        {
-            quality = GetEnemyQuality(dic_Enemys[var.GetID()].Rare);
-            ad = DicDataManager.GetInstance().dic_Advanced[(uint)quality];
-            var.SetHP(dic_Enemys[var.GetID()].BaseValue1 * el.Hp * ad.E_ATS / 100f);
-            var.SetAtk(dic_Enemys[var.GetID()].BaseValue2 * el.Atk * ad.E_AWL / 100f);
-            var.SetMp( dic_Enemys[var.GetID()].BaseValue3 * ad.E_AZL / 100 + el.Mp);
-            var.SetSp(dic_Enemys[var.GetID()].BaseValue4 * ad.E_ASD / 100 + el.Speep);
-        }
-    }
-
-    private void SetEnemyBaseAttr_YuanZheng(uint level)
+    private void SetEnemyBaseAttr(uint level)
     {
         Dictionary<uint, Enemy> dic_Enemys = DicDataManager.GetInstance().dic_Enemy;
 
@@ -278,7 +257,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
                 newProp.SetQuality(quality);
                 EnemyList.Add(newProp);
             }
-            SetEnemyBaseAttr_YuanZheng(uiLevelID);
+            SetEnemyBaseAttr(uiLevelID);
         }
         else  //没有随从就随机
         {
@@ -304,7 +283,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
                 newProp.SetQuality(quality);
                 EnemyList.Add(newProp);
             }
-            SetEnemyBaseAttr_YuanZheng(uiLevelID);
+            SetEnemyBaseAttr(uiLevelID);
         }
     }
 
@@ -340,7 +319,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
             newProp.SetQuality(quality);
             EnemyList.Add(newProp);
         }
-        SetEnemyBaseAttr_YuanZheng(uiLevelID);
+        SetEnemyBaseAttr(uiLevelID);
     }
 
     public void SetEnemyListByExpedition(int enemylevel, string[] Enmeys)
@@ -370,7 +349,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
             newProp.SetQuality(quality);
             EnemyList.Add(newProp);
         }
-        SetEnemyBaseAttr_YuanZheng(uiLevelID);
+        SetEnemyBaseAttr(uiLevelID);
     }
 
     public void SetEnemyListByTaiShou(uint taiShouId)
@@ -403,7 +382,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
             newProp.SetQuality(quality);
             EnemyList.Add(newProp);
         }
-        SetEnemyBaseAttr_YuanZheng(uiLevelID);
+        SetEnemyBaseAttr(uiLevelID);
     }
 
     public void SetEnemyListByID( uint road)
@@ -453,7 +432,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
             EnemyList.Add(newProp);
         }
 
-        SetEnemyBaseAttr_YuanZheng(uiLevelID);
+        SetEnemyBaseAttr(uiLevelID);
     }
 
     public void SetEnemyListByHeroTower()
@@ -555,7 +534,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
                 newProp.SetQuality(quality);
                 EnemyList.Add(newProp);
             }
-            SetEnemyBaseAttr_YuanZheng(uiLevelID);
+            SetEnemyBaseAttr(uiLevelID);
         }
         else  //没有随从就随机
         {
@@ -586,7 +565,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
                 newProp.SetQuality(quality);
                 EnemyList.Add(newProp);
             }
-            SetEnemyBaseAttr_YuanZheng(uiLevelID);
+            SetEnemyBaseAttr(uiLevelID);
         }
     }
     public void SetEnemyListByFieldRole()
@@ -665,7 +644,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
             }
 
         }    
-        SetEnemyBaseAttr_YuanZheng(uiLevelID);
+        SetEnemyBaseAttr(uiLevelID);
     }
 
     public void SetEnemyListByChengChi()
@@ -697,7 +676,7 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
             EnemyList.Add(newProp);
             
         }
-        SetEnemyBaseAttr_YuanZheng(uiLevelID);
+        SetEnemyBaseAttr(uiLevelID);
 
     }
 
