@@ -114,7 +114,6 @@ public class IllsratedShowTypeScroll : MonoBehaviour
     private void itemShowType(ItemType type)
     {
         itemList.Clear();
-        uint typeNum = 0;
         switch (type)
         {
             case ItemType.Role:
@@ -123,7 +122,6 @@ public class IllsratedShowTypeScroll : MonoBehaviour
                     if (kv.Value.ShowType > 0 && !itemList.Contains(kv.Value.ShowType))
                     {
                         itemList.Add(kv.Value.ShowType);
-                        typeNum = kv.Value.ShowType;
                     }
                 }
                 bgName = "button_tujian1";
@@ -134,7 +132,6 @@ public class IllsratedShowTypeScroll : MonoBehaviour
                     if (kv.Value.ShowType > 0 && !itemList.Contains(kv.Value.ShowType))
                     {
                         itemList.Add(kv.Value.ShowType);
-                        typeNum = kv.Value.ShowType;
                     }
                 }
                 bgName = "button_tujian2";
@@ -145,7 +142,6 @@ public class IllsratedShowTypeScroll : MonoBehaviour
                     if (kv.Value.ShowType > 0 && !itemList.Contains(kv.Value.ShowType))
                     {
                         itemList.Add(kv.Value.ShowType);
-                        typeNum = kv.Value.ShowType;
                     }
                 }
                 bgName = "button_tujian3";
@@ -156,7 +152,6 @@ public class IllsratedShowTypeScroll : MonoBehaviour
                     if (kv.Value.ShowType > 0 && !itemList.Contains(kv.Value.ShowType))
                     {
                         itemList.Add(kv.Value.ShowType);
-                        typeNum = kv.Value.ShowType;
                     }
                 }
                 bgName = "button_tujian4";
@@ -167,7 +162,6 @@ public class IllsratedShowTypeScroll : MonoBehaviour
                     if (kv.Value.ShowType > 0 && !itemList.Contains(kv.Value.ShowType))
                     {
                         itemList.Add(kv.Value.ShowType);
-                        typeNum = kv.Value.ShowType;
                     }
                 }
                 bgName = "button_tujian5";
