@@ -82,11 +82,9 @@ public class CopyCatCaseUI : MonoBehaviour
 			// and a current time of 40000 leave 4200 seconds.
 			remain = ISingleton<CopyCatMgr>.Instance().GetLastUpdate(mType) + mDurTime - TimeSynchMgr.GetInstance().GetCurSecond();
 			DurTime.text = CommonMethod.CommonMethod_Time.GetCountTimeForLeftTimeUint((uint)remain, FormatType.hour_min_sec) + time_free;
-			// When the countdown ends, the UI flips to the free state and stamps the last-update
-			// time.
+			// When the countdown ends, the UI flips to the free state.
 			if (remain <= 0)
 			{
-				ISingleton<CopyCatMgr>.Instance().SetLastUpdate(mType);
 				OneMoneyUI.gameObject.SetActive(false);
 				DurTime.text = "本次免费";
 				isShowTime = false;

@@ -136,7 +136,8 @@ public class MinesMgr : ISingleton<MinesMgr>
             {
                 mine.TotalProdution = maxNum;
             }
-            mine.LastUpdateTime = TimeSynchMgr.GetInstance().GetCurSecond();
+            int now = TimeSynchMgr.GetInstance().GetCurSecond();
+            mine.LastUpdateTime = now - (now - mine.LastUpdateTime) % (int)(DicDataManager.GetInstance().dic_Mines[type].Time * 60);
             SaveMinesDate();
         }
     }

@@ -316,6 +316,8 @@ public class BuildingTests
         int before = Held(mine.ItemID);
         OpenMine(125, (int)mine.Time * 60 * 2 + 5);
         Assert.Equal(2 * mine.Num, MinesMgr.Instance().GetTotalProdution(125));
+        // The 5 seconds past the last full period count towards the next.
+        Assert.InRange(TimeSynchMgr.GetInstance().GetCurSecond() - MinesMgr.Instance().GetLastUpdateTime(125), 5, 6);
 
         Click("UIRoot/Windows/MinesUI/GetButton");
         Assert.Equal(before + 2 * (int)mine.Num, Held(mine.ItemID));

@@ -69,6 +69,36 @@ public class NetworkTests
     }
 
     [Fact]
+    public void ALoginTheServerRefusesIsNotShownAsASuccess()
+    {
+        Frames.MainCity();
+        TcpListener refusing = new TcpListener(IPAddress.Loopback, 0);
+        refusing.Start();
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", ((IPEndPoint)refusing.LocalEndpoint).Port.ToString());
+        NetworkManager.Instance.ConnectServer(true);
+        Socket peer = refusing.AcceptSocket();
+        NetworkStream stream = new NetworkStream(peer, true);
+        byte[] head = new byte[8];
+        do
+        {
+            Net(() => peer.Available >= 8);
+            stream.ReadExactly(head);
+            stream.ReadExactly(new byte[BitConverter.ToInt32(head, 0)]);
+        } while ((CmdNumber)BitConverter.ToInt32(head, 4) != CmdNumber.RequestLoginCmd);
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, new RespondLoginCmd { Code = (uint)LoginCode.LOGIN_FORBID });
+        stream.Write(BitConverter.GetBytes((int)body.Length));
+        stream.Write(BitConverter.GetBytes((int)CmdNumber.RespondLoginCmd));
+        stream.Write(body.ToArray());
+        stream.Close();
+
+        // A line that ends has handed on all it received first.
+        Net(() => NetworkManager.Instance.mOfflineType == OfflineType.DisConenctByServer);
+        Assert.False(Shows("账号登录成功"));
+        refusing.Stop();
+    }
+
+    [Fact]
     public void ArchiveUploadThenDownloadRestoresTheSavesOncePerHourAcrossARestart()
     {
         EnterMainCity();

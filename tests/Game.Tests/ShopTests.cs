@@ -316,6 +316,19 @@ public class ShopTests
     }
 
     [Fact]
+    public void ACopycatCountdownThatEndsWhileOpenLeavesTheFreeDuelForTheNextVisit()
+    {
+        Frames.MainCity();
+        CopyCatMgr.Instance().SetLastUpdate(BarType.Coin);
+        OpenFromCity(WindowID.CopycatUI);
+        AppConst.ServerTime += 43200;
+        Frames.Run(20);
+        Click("UIRoot/Windows/CopycatUI/CloseButton");
+        OpenFromCity(WindowID.CopycatUI);
+        Assert.Equal("本次免费", GameObject.Find("UIRoot/Windows/CopycatUI/BarItemCoin/BarTenItem/DurTime").GetComponent<Text>().text);
+    }
+
+    [Fact]
     public void BuyingVipAsksThePaymentWhichAnswersUnpaid()
     {
         Frames.MainCity();

@@ -328,10 +328,14 @@ namespace FENVILIA.Manager
 		}
 
         bool OnRecvLoginCallBack(ProtoCmd.Message msg){
-            // Any login response marks the login as successful; Code and AccountId go only to the
-            // log.
+            // Only a LOGIN_SUCCESS response marks the login as successful; Code and AccountId also
+            // go to the log.
             RespondLoginCmd rlg = (RespondLoginCmd)Instance.AnalysisMessage(msg, typeof(RespondLoginCmd));
             Debug.LogError("code "+ rlg.Code + "  AccountId "+rlg.AccountId);
+            if (rlg.Code != (uint)LoginCode.LOGIN_SUCCESS)
+            {
+                return true;
+            }
 
             CommonTip.Instance().ShowTip("账号登录成功", TipType.PopTip, 1.5f);
             mIsLoginSuccess = true;
